@@ -43,248 +43,256 @@ namespace BeamProfiler
 			//ドングルON
 			if(flg_dongle==true)
 			{
-				//****************************************************************************
-				//カメラSDK
-				//****************************************************************************
-				//再描画タイミングの指定(指定したタイミングで再描画が行われる)
-                this.SetStyle(ControlStyles.UserPaint |
-                              ControlStyles.AllPaintingInWmPaint |
-                              ControlStyles.DoubleBuffer, true);
-
-				//カラーテーブルの作成
-				CreateColorTable();
-
-                //***パスを取ってくる
-                String DirPath = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
-                String path = DirPath + "\\ArtCamSdk_130HP_WOM.dll";
-                if (m_CArtCam.LoadLibrary(path)) { m_CArtCam.Initialize(this.Handle); }
-
-				//カメラ情報UpDateはここから(露光)
-				ArtCamSdk.CAMERAINFO info;
-				info = new ArtCamSdk.CAMERAINFO();
-				info.lSize = Marshal.SizeOf(info);
-				m_CArtCam.GetCameraInfo(ref info);
-
-				//光量調整(露光)
-				expoMin = info.lExposureMin;
-				expoMax = info.lExposureMax;
-
-				//前回値で初期化
-				expoData = MeasSettings.Default.CamExpos;
-				if(expoData < expoMin) expoData = expoMin;
-				if(expoMax < expoData) expoData = expoMax;
-
-                TrackBar_Expo.Minimum = info.lExposureMin;
-                TrackBar_Expo.Maximum = info.lExposureMax;
-                TrackBar_Expo.Value = expoData;
-                TrackBar_Expo.TickFrequency = (info.lExposureMax - info.lExposureMin) / 10;
-                TextBox_CamExpos.Text = expoData.ToString("#,#");
-	
-				//設定値反映
-				m_CArtCam.SetExposureTime(TrackBar_Expo.Value);
-		
-				//光量調整(ゲイン)
-				gainMin = 1;
-				gainMax = 16;
-
-				//前回値で初期化
-				gainData = MeasSettings.Default.CamGain;
-				if(gainData<gainMin) gainData=gainMin;
-				if(gainMax<gainData) gainData=gainMax;
-
-				TrackBar_CamGain.Minimum      = gainMin;
-				TrackBar_CamGain.Maximum      = gainMax;
-				TrackBar_CamGain.Value        = gainData;
-				TrackBar_CamGain.TickFrequency = 1;
-				textBox_CamGain.Text = gainData.ToString();
-
-				//初期ゲインセット
-				m_CArtCam.SetGlobalGain( (16-TrackBar_CamGain.Value)*16 );
-
-				checkBoxAutoGain.Checked = MeasSettings.Default.Flg_AutoGain;
-				if(checkBoxAutoGain.Checked){
-					m_CArtCam.SetAutoIris(AI_TYPE.AI_GAIN);
-					textBox_CamGain.Enabled=false;
-					TrackBar_CamGain.Enabled=false;
-				}else{
-					m_CArtCam.SetAutoIris(AI_TYPE.AI_NONE);
-					textBox_CamGain.Enabled=true;
-					TrackBar_CamGain.Enabled=true;
-					gainData=m_CArtCam.GetGlobalGain();//マニュアルゲインを取得
-					int gain = (int)(16-(gainData+1)/16.0)+1;
-					TrackBar_CamGain.Value = gain;
-					textBox_CamGain.Text = gain.ToString();
-				}
-
-                CamPictureBox3.Parent = CamPictureBox1;
-                CamPictureBox2.Parent = CamPictureBox3;
-                CamPictureBox3.BackColor = Color.Transparent;
-                CamPictureBox3.Top = 0;
-                CamPictureBox3.Left = 0;
-                CamPictureBox2.BackColor = Color.Transparent;
-                CamPictureBox2.Top = 0;
-                CamPictureBox2.Left = 0;
-
-                CamPanel.Size = new System.Drawing.Size(640, 512);
-
-                CamPictureBox1.SetBounds(0, 0, CamPanel.Width, CamPanel.Height);
-                CamPictureBox2.SetBounds(0, 0, CamPanel.Width, CamPanel.Height);
-                CamPictureBox3.SetBounds(0, 0, CamPanel.Width, CamPanel.Height);
-
-				panel_CurveX.Size = new System.Drawing.Size(640, 200);
-				pictureBox_CurveX.SetBounds(0, 0, panel_CurveX.Width, panel_CurveX.Height);
-
-				panel_CurveY.Size = new System.Drawing.Size(200, 512);
-				pictureBox_CurveY.SetBounds(0, 0, panel_CurveY.Width, panel_CurveY.Height);
-
-                pictureBox3.Parent = pictureBox1;
-                pictureBox2.Parent = pictureBox3;
-                pictureBox3.BackColor = Color.Transparent;
-                pictureBox3.Top = 0;
-                pictureBox3.Left = 0;
-                pictureBox2.BackColor = Color.Transparent;
-                pictureBox2.Top = 0;
-                pictureBox2.Left = 0;
-                pictureBox1.SetBounds(0, 0, panel_ExpView.Width, panel_ExpView.Height);
-                pictureBox2.SetBounds(0, 0, panel_ExpView.Width, panel_ExpView.Height);
-                pictureBox3.SetBounds(0, 0, panel_ExpView.Width, panel_ExpView.Height);
-
-                panel_ExpView.Visible = false;
-                ButtonScaling.Visible = false;
-
-                //バッファ取得
-                m_pCapture = new byte[GetSize()];
-                //描画用データ取得
-                m_pData = new byte[GetSize()];
-                m_pImageData = new byte[GetSize()];
-                //ノイズデータストア
-                m_pNoiseData = new byte[GetSize()];
-                //スポット解析領域を描くために
-                aperture = new int[HPIXNUM, VPIXNUM];
-
-                menuSaveImage.Enabled = false;
-				menuSaveCSV.Enabled = false;
-
-				m_CArtCam.SetMirrorV(true);
-
-				//クロスカーソル
-				int centerX,centerY;
-                centerX = (int)(CamPanel.Width / 2.0);
-                centerY = (int)(CamPanel.Height / 2.0);
-				DrawCrossLine(centerX,centerY,false);
-
-                cntCamPixX = 639;
-                cntCamPixY = 511;
-				
-				//****************************************************************************
-				//撮影等ボタン
-				//****************************************************************************
-                checkBox_Capture.Text = "キャプチャ  開始";
-                checkBox_Capture.BackColor = Color.LimeGreen;
-
-				//****************************************************************************
-				// カメラ画像のROI
-				//****************************************************************************
-				CheckBox_UserXY.Checked = MeasSettings.Default.Flg_xyUser;
-                NumericUpDown_ApCenterX.Maximum = 4736;
-                NumericUpDown_ApCenterX.Minimum = -4736;
-                NumericUpDown_ApCenterY.Maximum = 3788;
-                NumericUpDown_ApCenterY.Minimum = -3788;
-                NumericUpDown_ApR.Maximum = 9472;
-
-				//****************************************************************************
-				//スポット解析領域設定
-				//****************************************************************************
-                CheckBox_Aperture.Checked = MeasSettings.Default.Flg_Aperture;
-				NumericUpDown_ApCenterX.Value = MeasSettings.Default.Aper_X;
-				NumericUpDown_ApCenterY.Value = MeasSettings.Default.Aper_Y;
-				NumericUpDown_ApR.Value = MeasSettings.Default.Aper_R;
-
-				//****************************************************************************
-				// 画像積算平均
-				//****************************************************************************
-				checkBox_Average.Checked = MeasSettings.Default.Flg_fAverage;
-				textBox_Average.Text = MeasSettings.Default.FAverageNum.ToString();
-
-				//****************************************************************************
-				//光学系倍率の設定
-				//****************************************************************************
-				textBoxMag.Text = MeasSettings.Default.Magni.ToString();
-
-				//****************************************************************************
-				//解析条件設定
-				//****************************************************************************
-				//---解析条件初期値読み込み---
-				pe_Rate = MeasSettings.Default.PE_Rate*0.01;
-				peak_Rate = MeasSettings.Default.Peak_Rate*0.01;
-				epsa_Rate = MeasSettings.Default.EPSA_Rate*0.01;
-				TextBox_PE_Rate.Text = MeasSettings.Default.PE_Rate.ToString("0.##");
-				TextBox_Peak_Rate.Text = MeasSettings.Default.Peak_Rate.ToString("0.##");
-				TextBox_EPSA_Rate.Text = MeasSettings.Default.EPSA_Rate.ToString("0.##");
-
-				//--- コンボボックスの設定 ---
-                cntStabi = 0;
-                foreach(String str in Msg_CalcDiaWidth)
-					ComboBox_BeamWidth.Items.Add(str);
-				ComboBox_BeamWidth.SelectedIndex=MeasSettings.Default.AngleBeamWidth;
-				if(ComboBox_BeamWidth.SelectedIndex==3){
-					Label_AngleX.Visible = false;
-					textBox_AngleX.Visible = false;
-					Label_AngleY.Text = "";
-				}
-				else {
-					Label_AngleX.Visible = true;
-					textBox_AngleX.Visible = true;
-					Label_AngleY.Text = "Y";
-				}
-
-				foreach(String str in Msg_AngleUnit)
-					ComboBox_AngleUnit.Items.Add(str);
-				ComboBox_AngleUnit.SelectedIndex=MeasSettings.Default.AngleUnit;
-				textBox_dist.Text=MeasSettings.Default.AngleDist.ToString();
-				switch (MeasSettings.Default.AngleMeasType)
-				{
-					case 0:
-						RadioButton_Angle1.Checked=true;
-						Label_calAngle2.Text=Msg_AngleSet[1];
-						Button_Angle1.Visible = true;
-						Button_Angle2.Visible = false;
-                        Button_Angle1.Text = "測定";
-						break;
-					case 1:
-						RadioButton_Angle2.Checked=true;
-						Label_calAngle2.Text=Msg_AngleSet[1];
-						Button_Angle1.Visible = true;
-						Button_Angle2.Visible = false;
-                        Button_Angle1.Text = "測定"; 
-						break;
-					default:
-						RadioButton_Angle3.Checked=true;
-						Label_calAngle2.Text=Msg_AngleSet[2];
-                        Button_Angle1.Visible = true;
-                        Button_Angle2.Visible = true;
-                        Button_Angle1.Text = "測定1";
-						break;
-				}
-
-				//****************************************************************************
-				//解析結果
-				//****************************************************************************
-				textBox_CentroidX.Text = "-";
-				textBox_CentroidY.Text = "-";
-				textBox_D4SigmX.Text = "-";
-				textBox_D4SigmY.Text = "-";
-				textBox_totalPE_X.Text = "-";
-				textBox_totalPE_Y.Text = "-";
-				textBox_PeakX.Text = "-";
-				textBox_PeakY.Text = "-";
-				textBox_EPSA.Text = "-";
-				textBox_AngleX.Text = "-";
-				textBox_AngleY.Text = "-";
-
-				m_CArtCam.SetColorMode(8);
-				DrawColorBar();
+				InitForm();
 			}
+		}
+
+		/// <summary>
+		/// ドングル確認後の初期化
+		/// </summary>
+		private void InitForm()
+		{
+			//****************************************************************************
+			//カメラSDK
+			//****************************************************************************
+			//再描画タイミングの指定(指定したタイミングで再描画が行われる)
+            this.SetStyle(ControlStyles.UserPaint |
+                          ControlStyles.AllPaintingInWmPaint |
+                          ControlStyles.DoubleBuffer, true);
+
+			//カラーテーブルの作成
+			CreateColorTable();
+
+            //***パスを取ってくる
+            String DirPath = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
+            String path = DirPath + "\\ArtCamSdk_130HP_WOM.dll";
+            if (m_CArtCam.LoadLibrary(path)) { m_CArtCam.Initialize(this.Handle); }
+
+			//カメラ情報UpDateはここから(露光)
+			ArtCamSdk.CAMERAINFO info;
+			info = new ArtCamSdk.CAMERAINFO();
+			info.lSize = Marshal.SizeOf(info);
+			m_CArtCam.GetCameraInfo(ref info);
+
+			//光量調整(露光)
+			expoMin = info.lExposureMin;
+			expoMax = info.lExposureMax;
+
+			//前回値で初期化
+			expoData = MeasSettings.Default.CamExpos;
+			if(expoData < expoMin) expoData = expoMin;
+			if(expoMax < expoData) expoData = expoMax;
+
+            TrackBar_Expo.Minimum = info.lExposureMin;
+            TrackBar_Expo.Maximum = info.lExposureMax;
+            TrackBar_Expo.Value = expoData;
+            TrackBar_Expo.TickFrequency = (info.lExposureMax - info.lExposureMin) / 10;
+            TextBox_CamExpos.Text = expoData.ToString("#,#");
+
+			//設定値反映
+			m_CArtCam.SetExposureTime(TrackBar_Expo.Value);
+	
+			//光量調整(ゲイン)
+			gainMin = 1;
+			gainMax = 16;
+
+			//前回値で初期化
+			gainData = MeasSettings.Default.CamGain;
+			if(gainData<gainMin) gainData=gainMin;
+			if(gainMax<gainData) gainData=gainMax;
+
+			TrackBar_CamGain.Minimum      = gainMin;
+			TrackBar_CamGain.Maximum      = gainMax;
+			TrackBar_CamGain.Value        = gainData;
+			TrackBar_CamGain.TickFrequency = 1;
+			textBox_CamGain.Text = gainData.ToString();
+
+			//初期ゲインセット
+			m_CArtCam.SetGlobalGain( (16-TrackBar_CamGain.Value)*16 );
+
+			checkBoxAutoGain.Checked = MeasSettings.Default.Flg_AutoGain;
+			if(checkBoxAutoGain.Checked){
+				m_CArtCam.SetAutoIris(AI_TYPE.AI_GAIN);
+				textBox_CamGain.Enabled=false;
+				TrackBar_CamGain.Enabled=false;
+			}else{
+				m_CArtCam.SetAutoIris(AI_TYPE.AI_NONE);
+				textBox_CamGain.Enabled=true;
+				TrackBar_CamGain.Enabled=true;
+				gainData=m_CArtCam.GetGlobalGain();//マニュアルゲインを取得
+				int gain = (int)(16-(gainData+1)/16.0)+1;
+				TrackBar_CamGain.Value = gain;
+				textBox_CamGain.Text = gain.ToString();
+			}
+
+            CamPictureBox3.Parent = CamPictureBox1;
+            CamPictureBox2.Parent = CamPictureBox3;
+            CamPictureBox3.BackColor = Color.Transparent;
+            CamPictureBox3.Top = 0;
+            CamPictureBox3.Left = 0;
+            CamPictureBox2.BackColor = Color.Transparent;
+            CamPictureBox2.Top = 0;
+            CamPictureBox2.Left = 0;
+
+            CamPanel.Size = new System.Drawing.Size(640, 512);
+
+            CamPictureBox1.SetBounds(0, 0, CamPanel.Width, CamPanel.Height);
+            CamPictureBox2.SetBounds(0, 0, CamPanel.Width, CamPanel.Height);
+            CamPictureBox3.SetBounds(0, 0, CamPanel.Width, CamPanel.Height);
+
+			panel_CurveX.Size = new System.Drawing.Size(640, 200);
+			pictureBox_CurveX.SetBounds(0, 0, panel_CurveX.Width, panel_CurveX.Height);
+
+			panel_CurveY.Size = new System.Drawing.Size(200, 512);
+			pictureBox_CurveY.SetBounds(0, 0, panel_CurveY.Width, panel_CurveY.Height);
+
+            pictureBox3.Parent = pictureBox1;
+            pictureBox2.Parent = pictureBox3;
+            pictureBox3.BackColor = Color.Transparent;
+            pictureBox3.Top = 0;
+            pictureBox3.Left = 0;
+            pictureBox2.BackColor = Color.Transparent;
+            pictureBox2.Top = 0;
+            pictureBox2.Left = 0;
+            pictureBox1.SetBounds(0, 0, panel_ExpView.Width, panel_ExpView.Height);
+            pictureBox2.SetBounds(0, 0, panel_ExpView.Width, panel_ExpView.Height);
+            pictureBox3.SetBounds(0, 0, panel_ExpView.Width, panel_ExpView.Height);
+
+            panel_ExpView.Visible = false;
+            ButtonScaling.Visible = false;
+
+            //バッファ取得
+            m_pCapture = new byte[GetSize()];
+            //描画用データ取得
+            m_pData = new byte[GetSize()];
+            m_pImageData = new byte[GetSize()];
+            //ノイズデータストア
+            m_pNoiseData = new byte[GetSize()];
+            //スポット解析領域を描くために
+            aperture = new int[HPIXNUM, VPIXNUM];
+
+            menuSaveImage.Enabled = false;
+			menuSaveCSV.Enabled = false;
+
+			m_CArtCam.SetMirrorV(true);
+
+			//クロスカーソル
+			int centerX,centerY;
+            centerX = (int)(CamPanel.Width / 2.0);
+            centerY = (int)(CamPanel.Height / 2.0);
+			DrawCrossLine(centerX,centerY,false);
+
+            cntCamPixX = 639;
+            cntCamPixY = 511;
+			
+			//****************************************************************************
+			//撮影等ボタン
+			//****************************************************************************
+            checkBox_Capture.Text = "キャプチャ  開始";
+            checkBox_Capture.BackColor = Color.LimeGreen;
+
+			//****************************************************************************
+			// カメラ画像のROI
+			//****************************************************************************
+			CheckBox_UserXY.Checked = MeasSettings.Default.Flg_xyUser;
+            NumericUpDown_ApCenterX.Maximum = 4736;
+            NumericUpDown_ApCenterX.Minimum = -4736;
+            NumericUpDown_ApCenterY.Maximum = 3788;
+            NumericUpDown_ApCenterY.Minimum = -3788;
+            NumericUpDown_ApR.Maximum = 9472;
+
+			//****************************************************************************
+			//スポット解析領域設定
+			//****************************************************************************
+            CheckBox_Aperture.Checked = MeasSettings.Default.Flg_Aperture;
+			NumericUpDown_ApCenterX.Value = MeasSettings.Default.Aper_X;
+			NumericUpDown_ApCenterY.Value = MeasSettings.Default.Aper_Y;
+			NumericUpDown_ApR.Value = MeasSettings.Default.Aper_R;
+
+			//****************************************************************************
+			// 画像積算平均
+			//****************************************************************************
+			checkBox_Average.Checked = MeasSettings.Default.Flg_fAverage;
+			textBox_Average.Text = MeasSettings.Default.FAverageNum.ToString();
+
+			//****************************************************************************
+			//光学系倍率の設定
+			//****************************************************************************
+			textBoxMag.Text = MeasSettings.Default.Magni.ToString();
+
+			//****************************************************************************
+			//解析条件設定
+			//****************************************************************************
+			//---解析条件初期値読み込み---
+			pe_Rate = MeasSettings.Default.PE_Rate*0.01;
+			peak_Rate = MeasSettings.Default.Peak_Rate*0.01;
+			epsa_Rate = MeasSettings.Default.EPSA_Rate*0.01;
+			TextBox_PE_Rate.Text = MeasSettings.Default.PE_Rate.ToString("0.##");
+			TextBox_Peak_Rate.Text = MeasSettings.Default.Peak_Rate.ToString("0.##");
+			TextBox_EPSA_Rate.Text = MeasSettings.Default.EPSA_Rate.ToString("0.##");
+
+			//--- コンボボックスの設定 ---
+            cntStabi = 0;
+            foreach(String str in Msg_CalcDiaWidth)
+				ComboBox_BeamWidth.Items.Add(str);
+			ComboBox_BeamWidth.SelectedIndex=MeasSettings.Default.AngleBeamWidth;
+			if(ComboBox_BeamWidth.SelectedIndex==3){
+				Label_AngleX.Visible = false;
+				textBox_AngleX.Visible = false;
+				Label_AngleY.Text = "";
+			}
+			else {
+				Label_AngleX.Visible = true;
+				textBox_AngleX.Visible = true;
+				Label_AngleY.Text = "Y";
+			}
+
+			foreach(String str in Msg_AngleUnit)
+				ComboBox_AngleUnit.Items.Add(str);
+			ComboBox_AngleUnit.SelectedIndex=MeasSettings.Default.AngleUnit;
+			textBox_dist.Text=MeasSettings.Default.AngleDist.ToString();
+			switch (MeasSettings.Default.AngleMeasType)
+			{
+				case 0:
+					RadioButton_Angle1.Checked=true;
+					Label_calAngle2.Text=Msg_AngleSet[1];
+					Button_Angle1.Visible = true;
+					Button_Angle2.Visible = false;
+                    Button_Angle1.Text = "測定";
+					break;
+				case 1:
+					RadioButton_Angle2.Checked=true;
+					Label_calAngle2.Text=Msg_AngleSet[1];
+					Button_Angle1.Visible = true;
+					Button_Angle2.Visible = false;
+                    Button_Angle1.Text = "測定"; 
+					break;
+				default:
+					RadioButton_Angle3.Checked=true;
+					Label_calAngle2.Text=Msg_AngleSet[2];
+                    Button_Angle1.Visible = true;
+                    Button_Angle2.Visible = true;
+                    Button_Angle1.Text = "測定1";
+					break;
+			}
+
+			//****************************************************************************
+			//解析結果
+			//****************************************************************************
+			textBox_CentroidX.Text = "-";
+			textBox_CentroidY.Text = "-";
+			textBox_D4SigmX.Text = "-";
+			textBox_D4SigmY.Text = "-";
+			textBox_totalPE_X.Text = "-";
+			textBox_totalPE_Y.Text = "-";
+			textBox_PeakX.Text = "-";
+			textBox_PeakY.Text = "-";
+			textBox_EPSA.Text = "-";
+			textBox_AngleX.Text = "-";
+			textBox_AngleY.Text = "-";
+
+			m_CArtCam.SetColorMode(8);
+			DrawColorBar();
 		}
 		
 		/// <summary>
@@ -334,6 +342,18 @@ namespace BeamProfiler
 				m_Bitmap.Dispose();			// bitmap領域の解放
 				m_Bitmap = null;			// bitmapポインタもクリアして
 			}
+		}
+
+		/// <summary>
+		/// カメラからのフレーム通知で画像を再描画する
+		/// </summary>
+		protected override void WndProc(ref Message m)
+		{
+			if(m.Msg == (int)DLL_MESSAGE.WM_GRAPHPAINT){
+				CamPictureBox1.Invalidate();
+				return;
+			}
+			base.WndProc(ref m);
 		}
 
 		/// <summary>
@@ -500,6 +520,14 @@ namespace BeamProfiler
 				Close();
 			}
 			// ************** USBドングルの検出 END ***************
+			ChangeCapture();
+		}
+
+		/// <summary>
+		/// 取込の開始/停止 (ドングル確認後)
+		/// </summary>
+		private void ChangeCapture()
+		{
             menuSaveImage.Enabled = true ;
 			menuSaveCSV.Enabled = true ;
             if (checkBox_Capture.Checked == false)
