@@ -145,6 +145,293 @@ namespace BeamProfiler
             }
         }
 
+        /// <summary>
+        /// 1フレームの解析と描画
+        /// </summary>
+        private void DrawCamImage(Graphics _g)
+        {
+            int _size = HPIXNUM * VPIXNUM;
+
+            //ゼロオフセットを引く
+            for (int i = 0; i < _size; i++)
+            {
+                int _v = m_pCapture[i] - m_pNoiseData[i];
+                m_pData[i] = (byte)(_v < 0 ? 0 : _v);
+            }
+
+            //フレーム平均 (直近N枚のリングバッファ)
+            if (checkBox_Average.Checked == true)
+            {
+                int _num = temp_pData.GetLength(0);
+                int _slot = (aveCount - 1) % _num;
+                int _cnt = System.Math.Min(aveCount, _num);
+                for (int i = 0; i < _size; i++)
+                {
+                    sumData[i] += m_pData[i] - temp_pData[_slot, i];
+                    temp_pData[_slot, i] = m_pData[i];
+                    m_pData[i] = (byte)((sumData[i] + _cnt / 2) / _cnt);
+                }
+                label_Average.Text = _cnt + "/" + _num;
+                aveCount++;
+            }
+            else
+            {
+                label_Average.Text = "-";
+            }
+
+            //X,Yへの積算 (アパーチャ内のみ)
+            double[] _projX = new double[HPIXNUM];
+            double[] _projY = new double[VPIXNUM];
+            double _total = 0;
+            for (int y = 0; y < VPIXNUM; y++)
+            {
+                for (int x = 0; x < HPIXNUM; x++)
+                {
+                    int _v = InAperture(x, y);
+                    _projX[x] += _v;
+                    _projY[y] += _v;
+                    _total += _v;
+                }
+            }
+
+            double _cx = 0, _cy = 0, _sx = 0, _sy = 0;
+            if (_total > 0)
+            {
+                //重心と2次モーメント
+                for (int x = 0; x < HPIXNUM; x++) _cx += x * _projX[x] / _total;
+                for (int y = 0; y < VPIXNUM; y++) _cy += y * _projY[y] / _total;
+                for (int x = 0; x < HPIXNUM; x++) _sx += (x - _cx) * (x - _cx) * _projX[x] / _total;
+                for (int y = 0; y < VPIXNUM; y++) _sy += (y - _cy) * (y - _cy) * _projY[y] / _total;
+
+                //ビーム スタビリティ
+                if (checkBox_Stabilty.Checked == true && cntStabi < stabiCntX.Length)
+                {
+                    stabiCntX[cntStabi] = (int)(_cx + 0.5);
+                    stabiCntY[cntStabi] = (int)(_cy + 0.5);
+                    cntStabi++;
+                }
+
+                //クロスラインは重心へ
+                if (CheckBox_UserXY.Checked == false && (cntCamPixX != (int)(_cx + 0.5) || cntCamPixY != (int)(_cy + 0.5)))
+                {
+                    cntCamPixX = (int)(_cx + 0.5);
+                    cntCamPixY = (int)(_cy + 0.5);
+                    DrawCrossLine((cntCamPixX + 1) * CamPanel.Width / HPIXNUM, (cntCamPixY + 1) * CamPanel.Height / VPIXNUM, false);
+                }
+            }
+
+            //クロスライン上のプロファイル
+            for (int x = 0; x < HPIXNUM; x++)
+            {
+                posH[x] = x * HPIXSIZE - HPIXNUM * HPIXSIZE / 2;
+                powH[x] = InAperture(x, cntCamPixY);
+            }
+            for (int y = 0; y < VPIXNUM; y++)
+            {
+                posV[y] = VPIXNUM * VPIXSIZE / 2 - y * VPIXSIZE;
+                powV[y] = InAperture(cntCamPixX, y);
+            }
+
+            if (_total > 0)
+            {
+                //EPSA: 重心まわりの円内の積算
+                double[] _ring = new double[(int)System.Math.Sqrt(HPIXNUM * HPIXNUM + VPIXNUM * VPIXNUM) + 1];
+                for (int y = 0; y < VPIXNUM; y++)
+                {
+                    for (int x = 0; x < HPIXNUM; x++)
+                    {
+                        int _v = InAperture(x, y);
+                        if (_v > 0)
+                        {
+                            _ring[(int)System.Math.Sqrt((x - _cx) * (x - _cx) + (y - _cy) * (y - _cy))] += _v;
+                        }
+                    }
+                }
+                double _epsaR = 0, _sum = 0;
+                for (int r = 0; r < _ring.Length; r++)
+                {
+                    if (_sum + _ring[r] >= epsa_Rate * _total)
+                    {
+                        _epsaR = r + (epsa_Rate * _total - _sum) / _ring[r];
+                        break;
+                    }
+                    _sum += _ring[r];
+                }
+
+                //幅 [mm]
+                double _mag = double.Parse(textBoxMag.Text);
+                centd_x = _cx * HPIXSIZE - HPIXNUM * HPIXSIZE / 2;
+                centd_y = VPIXNUM * VPIXSIZE / 2 - _cy * VPIXSIZE;
+                d4S_x = 4 * System.Math.Sqrt(_sx) * HPIXSIZE / _mag / 1000;
+                d4S_y = 4 * System.Math.Sqrt(_sy) * VPIXSIZE / _mag / 1000;
+                totalPE_x = ClipWidth(_projX, _total) * HPIXSIZE / _mag / 1000;
+                totalPE_y = ClipWidth(_projY, _total) * VPIXSIZE / _mag / 1000;
+                peak_x = PeakWidth(powH) * HPIXSIZE / _mag / 1000;
+                peak_y = PeakWidth(powV) * VPIXSIZE / _mag / 1000;
+                epsa = 2 * _epsaR * HPIXSIZE / _mag / 1000;
+
+                //表示 [um]
+                textBox_CentroidX.Text = ToHalfAdjust(centd_x, 1).ToString();
+                textBox_CentroidY.Text = ToHalfAdjust(centd_y, 1).ToString();
+                textBox_D4SigmX.Text = ToHalfAdjust(d4S_x * 1000, 1).ToString();
+                textBox_D4SigmY.Text = ToHalfAdjust(d4S_y * 1000, 1).ToString();
+                textBox_totalPE_X.Text = ToHalfAdjust(totalPE_x * 1000, 1).ToString();
+                textBox_totalPE_Y.Text = ToHalfAdjust(totalPE_y * 1000, 1).ToString();
+                textBox_PeakX.Text = ToHalfAdjust(peak_x * 1000, 1).ToString();
+                textBox_PeakY.Text = ToHalfAdjust(peak_y * 1000, 1).ToString();
+                textBox_EPSA.Text = ToHalfAdjust(epsa * 1000, 1).ToString();
+            }
+            else
+            {
+                //信号なし
+                textBox_CentroidX.Text = "-";
+                textBox_CentroidY.Text = "-";
+                textBox_D4SigmX.Text = "-";
+                textBox_D4SigmY.Text = "-";
+                textBox_totalPE_X.Text = "-";
+                textBox_totalPE_Y.Text = "-";
+                textBox_PeakX.Text = "-";
+                textBox_PeakY.Text = "-";
+                textBox_EPSA.Text = "-";
+            }
+
+            //表示範囲 (拡大表示では pictureBox2 の四角の中)
+            Rectangle _src = new Rectangle(0, 0, HPIXNUM, VPIXNUM);
+            if (menuExpan.Checked == true)
+            {
+                int _w = pictureBox2.Width >> magnif;
+                int _h = pictureBox2.Height >> magnif;
+                int _cntX = System.Math.Min(System.Math.Max(exCntX, _w / 2), pictureBox2.Width - _w / 2 - 1);
+                int _cntY = System.Math.Min(System.Math.Max(exCntY, _h / 2), pictureBox2.Height - _h / 2 - 1);
+                _src = new Rectangle((_cntX - _w / 2) * HPIXNUM / pictureBox2.Width, (_cntY - _h / 2) * VPIXNUM / pictureBox2.Height,
+                    _w * HPIXNUM / pictureBox2.Width, _h * VPIXNUM / pictureBox2.Height);
+            }
+
+            //カラーテーブルで画像化
+            if (m_Bitmap == null)
+            {
+                m_Bitmap = new Bitmap(HPIXNUM, VPIXNUM, System.Drawing.Imaging.PixelFormat.Format8bppIndexed);
+                System.Drawing.Imaging.ColorPalette _pal = m_Bitmap.Palette;
+                for (int i = 0; i < 256; i++)
+                {
+                    _pal.Entries[i] = Color.FromArgb(m_ColorTable[i] % 256, (m_ColorTable[i] >> 8) % 256, (m_ColorTable[i] >> 16) % 256);
+                }
+                m_Bitmap.Palette = _pal;
+            }
+            System.Drawing.Imaging.BitmapData _bd = m_Bitmap.LockBits(new Rectangle(0, 0, HPIXNUM, VPIXNUM),
+                System.Drawing.Imaging.ImageLockMode.WriteOnly, System.Drawing.Imaging.PixelFormat.Format8bppIndexed);
+            System.Runtime.InteropServices.Marshal.Copy(m_pData, 0, _bd.Scan0, _size);
+            m_Bitmap.UnlockBits(_bd);
+
+            _g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
+            _g.DrawImage(m_Bitmap, new Rectangle(0, 0, CamPictureBox1.Width, CamPictureBox1.Height), _src, GraphicsUnit.Pixel);
+            if (menuExpan.Checked == true)
+            {
+                DrawToNewImage(pictureBox1, m_Bitmap, new Rectangle(0, 0, HPIXNUM, VPIXNUM), null);
+            }
+
+            //プロファイル曲線
+            PointF[] _ptsX = new PointF[_src.Width];
+            for (int i = 0; i < _src.Width; i++)
+            {
+                _ptsX[i] = new PointF((float)i * pictureBox_CurveX.Width / _src.Width,
+                    pictureBox_CurveX.Height - 1 - (float)powH[_src.X + i] * (pictureBox_CurveX.Height - 1) / 255);
+            }
+            DrawToNewImage(pictureBox_CurveX, null, _src, _ptsX);
+            PointF[] _ptsY = new PointF[_src.Height];
+            for (int i = 0; i < _src.Height; i++)
+            {
+                _ptsY[i] = new PointF((float)powV[_src.Y + i] * (pictureBox_CurveY.Width - 1) / 255,
+                    (float)i * pictureBox_CurveY.Height / _src.Height);
+            }
+            DrawToNewImage(pictureBox_CurveY, null, _src, _ptsY);
+        }
+
+        /// <summary>
+        /// アパーチャ内の画素値 (アパーチャ外は0)
+        /// </summary>
+        private int InAperture(int _x, int _y)
+        {
+            if (CheckBox_Aperture.Checked == true && aperture[_x, _y] != 1)
+            {
+                return (0);
+            }
+            return (m_pData[_x + _y * HPIXNUM]);
+        }
+
+        /// <summary>
+        /// 両側から (1-pe_Rate)/2 ずつ除いた幅 [pixel]
+        /// </summary>
+        private double ClipWidth(double[] _proj, double _total)
+        {
+            double _cut = _total * (1.0 - pe_Rate) / 2.0;
+            double _left = 0, _right = 0, _sum = 0;
+            for (int i = 0; i < _proj.Length; i++)
+            {
+                if (_sum + _proj[i] >= _cut)
+                {
+                    _left = i + (_cut - _sum) / _proj[i];
+                    break;
+                }
+                _sum += _proj[i];
+            }
+            _sum = 0;
+            for (int i = _proj.Length - 1; i >= 0; i--)
+            {
+                if (_sum + _proj[i] >= _cut)
+                {
+                    _right = i + 1 - (_cut - _sum) / _proj[i];
+                    break;
+                }
+                _sum += _proj[i];
+            }
+            return (_right - _left);
+        }
+
+        /// <summary>
+        /// ピークの peak_Rate 以上の外側の画素間の距離 [pixel]
+        /// </summary>
+        private int PeakWidth(int[] _pow)
+        {
+            double _th = peak_Rate * FindMaxIntVal(_pow, 0, _pow.Length - 1);
+            int _first = -1, _last = -1;
+            for (int i = 0; i < _pow.Length; i++)
+            {
+                if (_pow[i] > 0 && _pow[i] >= _th)
+                {
+                    if (_first < 0) _first = i;
+                    _last = i;
+                }
+            }
+            return (_last - _first);
+        }
+
+        /// <summary>
+        /// PictureBoxの大きさの新しい画像に画像または曲線を描いて表示する (古い画像は解放)
+        /// </summary>
+        private void DrawToNewImage(PictureBox _box, Image _image, Rectangle _src, PointF[] _pts)
+        {
+            Bitmap _bit = new Bitmap(_box.Width, _box.Height);
+            Graphics _graph = Graphics.FromImage(_bit);
+            if (_image != null)
+            {
+                _graph.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
+                _graph.DrawImage(_image, new Rectangle(0, 0, _box.Width, _box.Height), _src, GraphicsUnit.Pixel);
+            }
+            else
+            {
+                _graph.Clear(Color.Black);
+                _graph.DrawLines(Pens.Yellow, _pts);
+            }
+            _graph.Dispose();
+            Image _old = _box.Image;
+            _box.Image = _bit;
+            if (_old != null)
+            {
+                _old.Dispose();
+            }
+        }
+
         private void CamPictureBox2_MouseDown(object sender, MouseEventArgs e)
         {
             if (CheckBox_UserXY.Checked == true)
