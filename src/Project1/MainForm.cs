@@ -146,10 +146,16 @@ namespace BeamProfiler
         }
 
         /// <summary>
-        /// 1フレームの解析と描画
+        /// 1フレームの解析と描画 (停止後も最後の画像が残る)
         /// </summary>
         private void DrawCamImage(Graphics _g)
         {
+            //再描画だけのときは画像(CamPictureBox1.Image)がそのまま描かれる
+            if (flg_NewFrame == false)
+            {
+                return;
+            }
+            flg_NewFrame = false;
             int _size = HPIXNUM * VPIXNUM;
 
             //ゼロオフセットを引く
@@ -190,9 +196,9 @@ namespace BeamProfiler
                     int _v = InAperture(x, y);
                     _projX[x] += _v;
                     _projY[y] += _v;
-                    _total += _v;
                 }
             }
+            for (int x = 0; x < HPIXNUM; x++) _total += _projX[x];
 
             double _cx = 0, _cy = 0, _sx = 0, _sy = 0;
             if (_total > 0)
@@ -323,8 +329,8 @@ namespace BeamProfiler
             System.Runtime.InteropServices.Marshal.Copy(m_pData, 0, _bd.Scan0, _size);
             m_Bitmap.UnlockBits(_bd);
 
-            _g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
-            _g.DrawImage(m_Bitmap, new Rectangle(0, 0, CamPictureBox1.Width, CamPictureBox1.Height), _src, GraphicsUnit.Pixel);
+            DrawToNewImage(CamPictureBox1, m_Bitmap, _src, null);
+            _g.DrawImage(CamPictureBox1.Image, 0, 0);
             if (menuExpan.Checked == true)
             {
                 DrawToNewImage(pictureBox1, m_Bitmap, new Rectangle(0, 0, HPIXNUM, VPIXNUM), null);
@@ -352,11 +358,12 @@ namespace BeamProfiler
         /// </summary>
         private int InAperture(int _x, int _y)
         {
-            if (CheckBox_Aperture.Checked == true && aperture[_x, _y] != 1)
+            int _v = m_pData[_x + _y * HPIXNUM];
+            if (_v > 0 && CheckBox_Aperture.Checked == true && aperture[_x, _y] != 1)
             {
                 return (0);
             }
-            return (m_pData[_x + _y * HPIXNUM]);
+            return (_v);
         }
 
         /// <summary>

@@ -350,6 +350,7 @@ namespace BeamProfiler
 		protected override void WndProc(ref Message m)
 		{
 			if(m.Msg == (int)DLL_MESSAGE.WM_GRAPHPAINT){
+				flg_NewFrame = true;
 				CamPictureBox1.Invalidate();
 				return;
 			}

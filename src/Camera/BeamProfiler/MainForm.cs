@@ -143,6 +143,7 @@ namespace BeamProfiler
         private int[,] temp_pData;
         private int[] sumData;
         private bool flg_DrawImage;
+        private bool flg_NewFrame;
 
         /// <summary>
         /// カメラSDK初期化
