@@ -10,7 +10,10 @@ namespace BeamProfiler
     public class PStabilityForm : Form
     {
         private static PStabilityForm instance;
-        private System.Windows.Forms.Label label_Result;
+        private System.Windows.Forms.Label label_Count;
+        private System.Windows.Forms.Label label_Name;
+        private System.Windows.Forms.Label label_X;
+        private System.Windows.Forms.Label label_Y;
 
         /// <summary>
         /// 親フォームから渡すデータ
@@ -40,12 +43,12 @@ namespace BeamProfiler
 
         private PStabilityForm()
         {
-            this.label_Result = new System.Windows.Forms.Label();
-            this.label_Result.Location = new System.Drawing.Point(12, 12);
-            this.label_Result.Size = new System.Drawing.Size(300, 110);
-            this.label_Result.Name = "label_Result";
-            this.ClientSize = new System.Drawing.Size(324, 134);
-            this.Controls.Add(this.label_Result);
+            this.label_Count = NewLabel(12, 12, 280, 20);
+            this.label_Name = NewLabel(12, 40, 80, 80);
+            this.label_X = NewLabel(100, 40, 90, 80);
+            this.label_Y = NewLabel(200, 40, 90, 80);
+            this.label_Name.Text = "[um]\n平均\n標準偏差\nP-V";
+            this.ClientSize = new System.Drawing.Size(304, 130);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.Name = "PStabilityForm";
@@ -57,9 +60,11 @@ namespace BeamProfiler
         /// </summary>
         public new void Show()
         {
+            label_X.Text = "X";
+            label_Y.Text = "Y";
             if (_cntStabi <= 0)
             {
-                label_Result.Text = "測定データがありません.";
+                label_Count.Text = "測定データがありません.";
             }
             else
             {
@@ -71,14 +76,21 @@ namespace BeamProfiler
                     x[i] = _stabiCntX[i] * _hPixSize - _hPixNum * _hPixSize / 2;
                     y[i] = _vPixNum * _vPixSize / 2 - _stabiCntY[i] * _vPixSize;
                 }
-                label_Result.Text = "データ数 : " + _cntStabi + "\n\n"
-                    + "[um]\t\tX\t\tY\n"
-                    + "平均\t\t" + Mean(x).ToString("0.00") + "\t\t" + Mean(y).ToString("0.00") + "\n"
-                    + "標準偏差\t" + StdDev(x).ToString("0.00") + "\t\t" + StdDev(y).ToString("0.00") + "\n"
-                    + "P-V\t\t" + PeakToPeak(x).ToString("0.00") + "\t\t" + PeakToPeak(y).ToString("0.00");
+                label_Count.Text = "データ数 : " + _cntStabi;
+                label_X.Text += "\n" + Mean(x).ToString("0.00") + "\n" + StdDev(x).ToString("0.00") + "\n" + PeakToPeak(x).ToString("0.00");
+                label_Y.Text += "\n" + Mean(y).ToString("0.00") + "\n" + StdDev(y).ToString("0.00") + "\n" + PeakToPeak(y).ToString("0.00");
             }
             base.Show();
             Activate();
+        }
+
+        private System.Windows.Forms.Label NewLabel(int _x, int _y, int _w, int _h)
+        {
+            System.Windows.Forms.Label _label = new System.Windows.Forms.Label();
+            _label.Location = new System.Drawing.Point(_x, _y);
+            _label.Size = new System.Drawing.Size(_w, _h);
+            this.Controls.Add(_label);
+            return _label;
         }
 
         private static double Mean(double[] v)
