@@ -339,7 +339,7 @@ namespace BeamProfiler
                 if (ComboBox_BeamWidth.SelectedIndex == 3)
                 {
                     dia2 = epsa;
-                    angle_d = 2.0 * Math.Atan(epsa / (2.0 * distance));
+                    angle_d = 2.0 * Math.Atan((dia2 - dia1) / (2.0 * distance));
                     double ans;
                     if (ComboBox_AngleUnit.SelectedIndex == 0)
                     {
@@ -358,20 +358,20 @@ namespace BeamProfiler
                         case (0):
                             dia2_x = d4S_x;
                             dia2_y = d4S_y;
-                            angle_x = 2.0 * Math.Atan(d4S_x / (2.0 * distance));
-                            angle_y = 2.0 * Math.Atan(d4S_y / (2.0 * distance));
+                            angle_x = 2.0 * Math.Atan((dia2_x - dia1_x) / (2.0 * distance));
+                            angle_y = 2.0 * Math.Atan((dia2_y - dia1_y) / (2.0 * distance));
                             break;
                         case (1):
                             dia2_x = totalPE_x;
                             dia2_y = totalPE_y;
-                            angle_x = 2.0 * Math.Atan(totalPE_x / (2.0 * distance));
-                            angle_y = 2.0 * Math.Atan(totalPE_y / (2.0 * distance));
+                            angle_x = 2.0 * Math.Atan((dia2_x - dia1_x) / (2.0 * distance));
+                            angle_y = 2.0 * Math.Atan((dia2_y - dia1_y) / (2.0 * distance));
                             break;
                         default:	//P-V(2)
                             dia2_x = peak_x;
                             dia2_y = peak_y;
-                            angle_x = 2.0 * Math.Atan(peak_x / (2.0 * distance));
-                            angle_y = 2.0 * Math.Atan(peak_y / (2.0 * distance));
+                            angle_x = 2.0 * Math.Atan((dia2_x - dia1_x) / (2.0 * distance));
+                            angle_y = 2.0 * Math.Atan((dia2_y - dia1_y) / (2.0 * distance));
                             break;
 
                     }
