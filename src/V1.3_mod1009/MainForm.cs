@@ -121,6 +121,7 @@ namespace BeamProfiler
 				TrackBar_CamGain.Enabled=true;
 				gainData=m_CArtCam.GetGlobalGain();//マニュアルゲインを取得
 				int gain = (int)(16-(gainData+1)/16.0)+1;
+				gainData = gain;
 				TrackBar_CamGain.Value = gain;
 				textBox_CamGain.Text = gain.ToString();
 			}
@@ -302,35 +303,43 @@ namespace BeamProfiler
 		{
 			//ドングルON
 			if(flg_dongle==true){
-				//現在の設定値
-				MeasSettings.Default.Flg_xyUser = CheckBox_UserXY.Checked;
-				MeasSettings.Default.Flg_Aperture = CheckBox_Aperture.Checked;
-				MeasSettings.Default.Aper_X = NumericUpDown_ApCenterX.Value;
-				MeasSettings.Default.Aper_Y = NumericUpDown_ApCenterY.Value;
-				MeasSettings.Default.Aper_R = NumericUpDown_ApR.Value;
-				MeasSettings.Default.Flg_fAverage = checkBox_Average.Checked;
-				MeasSettings.Default.FAverageNum = int.Parse(textBox_Average.Text);
-				MeasSettings.Default.Magni = double.Parse(textBoxMag.Text);
-				MeasSettings.Default.CamExpos = expoData;
-				MeasSettings.Default.CamGain = gainData;
-				MeasSettings.Default.Flg_AutoGain = checkBoxAutoGain.Checked;
-				MeasSettings.Default.AngleBeamWidth=ComboBox_BeamWidth.SelectedIndex;
-				MeasSettings.Default.AngleUnit=ComboBox_AngleUnit.SelectedIndex;
-				MeasSettings.Default.AngleDist=double.Parse(textBox_dist.Text);
-				if(RadioButton_Angle1.Checked){ MeasSettings.Default.AngleMeasType = 0; }
-				if(RadioButton_Angle2.Checked){ MeasSettings.Default.AngleMeasType = 1; }
-				if(RadioButton_Angle3.Checked){ MeasSettings.Default.AngleMeasType = 2; }
-				MeasSettings.Default.PE_Rate  = pe_Rate*100;
-				MeasSettings.Default.Peak_Rate  = peak_Rate*100;
-				MeasSettings.Default.EPSA_Rate  = epsa_Rate*100;
-				MeasSettings.Default.CamExpos = expoData;
-				MeasSettings.Default.CamGain = gainData;
-				MeasSettings.Default.Flg_AutoGain = checkBoxAutoGain.Checked;
-				//現在の設定を保存
-				MeasSettings.Default.Save();
-				timer_GetGain.Enabled = false;
-				Release();
+				SaveAndRelease();
 			}
+		}
+
+		/// <summary>
+		/// 設定値を保存してカメラを解放する (ドングル確認後)
+		/// </summary>
+		private void SaveAndRelease()
+		{
+			//現在の設定値
+			MeasSettings.Default.Flg_xyUser = CheckBox_UserXY.Checked;
+			MeasSettings.Default.Flg_Aperture = CheckBox_Aperture.Checked;
+			MeasSettings.Default.Aper_X = NumericUpDown_ApCenterX.Value;
+			MeasSettings.Default.Aper_Y = NumericUpDown_ApCenterY.Value;
+			MeasSettings.Default.Aper_R = NumericUpDown_ApR.Value;
+			MeasSettings.Default.Flg_fAverage = checkBox_Average.Checked;
+			MeasSettings.Default.FAverageNum = int.Parse(textBox_Average.Text);
+			MeasSettings.Default.Magni = double.Parse(textBoxMag.Text);
+			MeasSettings.Default.CamExpos = expoData;
+			MeasSettings.Default.CamGain = gainData;
+			MeasSettings.Default.Flg_AutoGain = checkBoxAutoGain.Checked;
+			MeasSettings.Default.AngleBeamWidth=ComboBox_BeamWidth.SelectedIndex;
+			MeasSettings.Default.AngleUnit=ComboBox_AngleUnit.SelectedIndex;
+			MeasSettings.Default.AngleDist=double.Parse(textBox_dist.Text);
+			if(RadioButton_Angle1.Checked){ MeasSettings.Default.AngleMeasType = 0; }
+			if(RadioButton_Angle2.Checked){ MeasSettings.Default.AngleMeasType = 1; }
+			if(RadioButton_Angle3.Checked){ MeasSettings.Default.AngleMeasType = 2; }
+			MeasSettings.Default.PE_Rate  = pe_Rate*100;
+			MeasSettings.Default.Peak_Rate  = peak_Rate*100;
+			MeasSettings.Default.EPSA_Rate  = epsa_Rate*100;
+			MeasSettings.Default.CamExpos = expoData;
+			MeasSettings.Default.CamGain = gainData;
+			MeasSettings.Default.Flg_AutoGain = checkBoxAutoGain.Checked;
+			//現在の設定を保存
+			MeasSettings.Default.Save();
+			timer_GetGain.Enabled = false;
+			Release();
 		}
 
 		private void Release()
