@@ -114,6 +114,7 @@ namespace BeamProfiler
                     TrackBar_CamGain.Enabled = true;
                     gainData = m_CArtCam.GetGlobalGain();
                     int setValue = (int)(16.0 - (((double)(gainData + 1)) / 16.0)) + 1;
+                    gainData = setValue;
                     TrackBar_CamGain.Value = setValue;
                     textBox_CamGain.Text = setValue.ToString();
                 }
@@ -566,6 +567,7 @@ namespace BeamProfiler
 
                 gainData = m_CArtCam.GetGlobalGain();
                 int setValue = (int)(16.0 - (((double)(gainData + 1)) / 16.0)) + 1;
+                gainData = setValue;
                 TrackBar_CamGain.Value = setValue;
                 textBox_CamGain.Text = setValue.ToString();
             }
