@@ -40,11 +40,12 @@ namespace BeamProfiler.Tests
             return form;
         }
 
-        /// <summary>画面に出す (Load のドングル確認は通らず, InitForm 済みのまま)</summary>
+        /// <summary>画面に出す (Load ではドングル確認の後ろの InitForm だけ)</summary>
         public static MainForm Shown()
         {
-            MainForm form = Start();
+            MainForm form = new MainForm();
             form.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, "MainForm_Load");
+            form.Load += delegate { Call(form, "InitForm"); };
             form.Show();
             Application.DoEvents();
             return form;
@@ -78,7 +79,7 @@ namespace BeamProfiler.Tests
             obj.GetType().GetField(name, Any).SetValue(obj, value);
         }
 
-        public static string Text(MainForm form, string name)
+        public static string Text(Form form, string name)
         {
             return Get<Control>(form, name).Text;
         }

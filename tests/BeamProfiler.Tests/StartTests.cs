@@ -15,7 +15,7 @@ namespace BeamProfiler.Tests
             MainForm form = new MainForm();
             form.Closing += delegate { closed = true; };
             IntPtr handle = form.Handle;    // 利用者の起動と同じく, 窓ができてから Load
-            using (Behind.Answer(f => { warning = Behind.Get<string>(f, "msgbox_text"); f.Close(); return true; }))
+            using (Behind.Answer(f => { if (f.GetType().Name != "MessageBoxForm") return false; warning = Behind.Get<string>(f, "msgbox_text"); f.Close(); return true; }))
             {
                 Behind.Fire(form, "MainForm_Load");
             }
