@@ -209,19 +209,21 @@ namespace BeamProfiler
                 for (int x = 0; x < HPIXNUM; x++) _sx += (x - _cx) * (x - _cx) * _projX[x] / _total;
                 for (int y = 0; y < VPIXNUM; y++) _sy += (y - _cy) * (y - _cy) * _projY[y] / _total;
 
-                //ビーム スタビリティ
+                //ビーム スタビリティ (重心の画素)
+                int _px = (int)(_cx + 0.5);
+                int _py = (int)(_cy + 0.5);
                 if (checkBox_Stabilty.Checked == true && cntStabi < stabiCntX.Length)
                 {
-                    stabiCntX[cntStabi] = (int)(_cx + 0.5);
-                    stabiCntY[cntStabi] = (int)(_cy + 0.5);
+                    stabiCntX[cntStabi] = _px;
+                    stabiCntY[cntStabi] = _py;
                     cntStabi++;
                 }
 
                 //クロスラインは重心へ
-                if (CheckBox_UserXY.Checked == false && (cntCamPixX != (int)(_cx + 0.5) || cntCamPixY != (int)(_cy + 0.5)))
+                if (CheckBox_UserXY.Checked == false && (cntCamPixX != _px || cntCamPixY != _py))
                 {
-                    cntCamPixX = (int)(_cx + 0.5);
-                    cntCamPixY = (int)(_cy + 0.5);
+                    cntCamPixX = _px;
+                    cntCamPixY = _py;
                     DrawCrossLine((cntCamPixX + 1) * CamPanel.Width / HPIXNUM, (cntCamPixY + 1) * CamPanel.Height / VPIXNUM, false);
                 }
             }
@@ -290,15 +292,11 @@ namespace BeamProfiler
             else
             {
                 //信号なし
-                textBox_CentroidX.Text = "-";
-                textBox_CentroidY.Text = "-";
-                textBox_D4SigmX.Text = "-";
-                textBox_D4SigmY.Text = "-";
-                textBox_totalPE_X.Text = "-";
-                textBox_totalPE_Y.Text = "-";
-                textBox_PeakX.Text = "-";
-                textBox_PeakY.Text = "-";
-                textBox_EPSA.Text = "-";
+                foreach (TextBox _box in new TextBox[] { textBox_CentroidX, textBox_CentroidY, textBox_D4SigmX, textBox_D4SigmY,
+                    textBox_totalPE_X, textBox_totalPE_Y, textBox_PeakX, textBox_PeakY, textBox_EPSA })
+                {
+                    _box.Text = "-";
+                }
             }
 
             //表示範囲 (拡大表示では pictureBox2 の四角の中)
