@@ -546,6 +546,7 @@ namespace BeamProfiler
         private void Timer_GetGain_Tick(object sender, EventArgs e)
         {
             gainData = m_CArtCam.GetGlobalGain();
+            gainData = (int)(16.0 - (((double)(gainData + 1)) / 16.0)) + 1;
             TrackBar_CamGain.Value = gainData;
             textBox_CamGain.Text = gainData.ToString();
         }

@@ -76,6 +76,12 @@ namespace BeamProfiler.Tests
                 Behind.Get<CheckBox>(form, "checkBoxAutoGain").Checked = false;
                 Assert.True(Behind.Get<TextBox>(form, "textBox_CamGain").Enabled);
                 Assert.Equal(ArtCamSdk.AI_TYPE.AI_NONE, Behind.Get<ArtCamSdk.AI_TYPE>(Camera(form), "m_AutoIris"));
+
+                // カメラのゲイン (16-g)*16 をゲインの段 g に戻して表示
+                Behind.Set(Camera(form), "m_Gain", 96);
+                Behind.Fire(form, "Timer_GetGain_Tick");
+                Assert.Equal(10, Behind.Get<TrackBar>(form, "TrackBar_CamGain").Value);
+                Assert.Equal("10", Behind.Text(form, "textBox_CamGain"));
             }
         }
 
