@@ -299,7 +299,7 @@ namespace BeamProfiler
 		/// <summary>
 		/// 削除されようとするときに発生するイベントを処理します。フォームの最後のウィンドウを閉じ、アプリケーションが終了するときに発生します。
 		/// </summary>
-		private void Form1_Closing(object sender, System.ComponentModel.CancelEventArgs e) 
+		private void MainForm_Closing(object sender, System.ComponentModel.CancelEventArgs e) 
 		{
 			//ドングルON
 			if(flg_dongle==true){
@@ -369,7 +369,7 @@ namespace BeamProfiler
 		/// <summary>
 		/// ファイル(F)-画像を保存(S)
 		/// </summary>
-		private void MenuSave_Click(object sender, System.EventArgs e)
+		private void MenuSaveImage_Click(object sender, System.EventArgs e)
 		{
 			// キャプチャー開始しているかもしれないので、
 			checkBox_Capture.Checked = false;

@@ -245,7 +245,7 @@ namespace BeamProfiler
             // 
             this.menuSaveImage.Index = 2;
             this.menuSaveImage.Text = "イメージ保存";
-            this.menuSaveImage.Click += new System.EventHandler(this.MenuSave_Click);
+            this.menuSaveImage.Click += new System.EventHandler(this.MenuSaveImage_Click);
             // 
             // menuSaveCSV
             // 
@@ -1345,7 +1345,7 @@ namespace BeamProfiler
             this.Name = "MainForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "BeamProfile";
-            this.Closing += new System.ComponentModel.CancelEventHandler(this.Form1_Closing);
+            this.Closing += new System.ComponentModel.CancelEventHandler(this.MainForm_Closing);
             this.Load += new System.EventHandler(this.MainForm_Load);
             this.CamPanel.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.CamPictureBox3)).EndInit();

@@ -85,7 +85,7 @@ namespace BeamProfiler.Tests
                 for (int i = 0; i < formats.Length; i++)
                 {
                     string path = TempPath(names[i]);
-                    ThroughDialog(form, "MenuSave_Click", path);
+                    ThroughDialog(form, "MenuSaveImage_Click", path);
                     using (Bitmap saved = new Bitmap(path))
                     {
                         Assert.Equal(formats[i], saved.RawFormat);
