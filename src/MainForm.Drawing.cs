@@ -43,16 +43,16 @@ namespace BeamProfiler
             }
             else
             {
-                int index = _data[_startIndex];
+                int maxVal = _data[_startIndex];
 
                 for (int i = _startIndex; i <= _stopIndex; i++)
                 {
-                    if (index < _data[i])
+                    if (maxVal < _data[i])
                     {
-                        index = _data[i];
+                        maxVal = _data[i];
                     }
                 }
-                return (index);
+                return (maxVal);
             }
         }
 
@@ -452,12 +452,12 @@ namespace BeamProfiler
 
                     if (menuExpan.Checked == true)
                     {
-                        double exPanelW, exPanelH;
-                        double exPnlCntX;
-                        double exPnlCntY;
+                        double exPnlCntX, exPnlCntY;
+                        double exPanelW;
+                        double exPanelH;
 
-                        exPanelW = exCntX;
-                        exPanelH = exCntY;
+                        exPnlCntX = exCntX;
+                        exPnlCntY = exCntY;
 
                         int mgFactor;
 
@@ -465,55 +465,55 @@ namespace BeamProfiler
                         {
 
                             case 0:
-                                exPnlCntX = pictureBox2.Width;
-                                exPnlCntY = pictureBox2.Height;
+                                exPanelW = pictureBox2.Width;
+                                exPanelH = pictureBox2.Height;
                                 mgFactor = 1;
                                 break;
                             case 1:
-                                exPnlCntX = pictureBox2.Width / 2;
-                                exPnlCntY = pictureBox2.Height / 2;
+                                exPanelW = pictureBox2.Width / 2;
+                                exPanelH = pictureBox2.Height / 2;
                                 mgFactor = 2;
                                 break;
                             case 2:
-                                exPnlCntX = pictureBox2.Width / 4;
-                                exPnlCntY = pictureBox2.Height / 4;
+                                exPanelW = pictureBox2.Width / 4;
+                                exPanelH = pictureBox2.Height / 4;
                                 mgFactor = 4;
                                 break;
                             case 3:
-                                exPnlCntX = pictureBox2.Width / 8;
-                                exPnlCntY = pictureBox2.Height / 8;
+                                exPanelW = pictureBox2.Width / 8;
+                                exPanelH = pictureBox2.Height / 8;
                                 mgFactor = 8;
                                 break;
                             default:
-                                exPnlCntX = pictureBox2.Width / 16.0;
-                                exPnlCntY = pictureBox2.Height / 16.0;
+                                exPanelW = pictureBox2.Width / 16.0;
+                                exPanelH = pictureBox2.Height / 16.0;
                                 mgFactor = 16;
                                 break;
                         }
 
-                        if (exPanelW - exPnlCntX / 2 < 0)
+                        if (exPnlCntX - exPanelW / 2 < 0)
                         {
-                            exPanelW = exPnlCntX / 2;
+                            exPnlCntX = exPanelW / 2;
                         }
-                        if (exPanelW + (exPnlCntX / 2) > pictureBox2.Width)
+                        if (exPnlCntX + (exPanelW / 2) > pictureBox2.Width)
                         {
-                            exPanelW = pictureBox2.Width - exPnlCntX / 2 - 1;
+                            exPnlCntX = pictureBox2.Width - exPanelW / 2 - 1;
                         }
-                        if (exPanelH - exPnlCntY / 2 < 0)
+                        if (exPnlCntY - exPanelH / 2 < 0)
                         {
-                            exPanelH = exPnlCntY / 2;
+                            exPnlCntY = exPanelH / 2;
                         }
-                        if (exPanelH + (exPnlCntY / 2) > pictureBox2.Height)
+                        if (exPnlCntY + (exPanelH / 2) > pictureBox2.Height)
                         {
-                            exPanelH = pictureBox2.Height - exPnlCntY / 2 - 1;
+                            exPnlCntY = pictureBox2.Height - exPanelH / 2 - 1;
                         }
-                        exPanelW = exPanelW * CamPanel.Size.Width / panel_ExpView.Size.Width;
-                        exPanelH = exPanelH * CamPanel.Size.Height / panel_ExpView.Size.Height;
                         exPnlCntX = exPnlCntX * CamPanel.Size.Width / panel_ExpView.Size.Width;
                         exPnlCntY = exPnlCntY * CamPanel.Size.Height / panel_ExpView.Size.Height;
+                        exPanelW = exPanelW * CamPanel.Size.Width / panel_ExpView.Size.Width;
+                        exPanelH = exPanelH * CamPanel.Size.Height / panel_ExpView.Size.Height;
 
-                        int expPosX = (int)(exPanelW - (exPnlCntX / 2));
-                        int expPosY = (int)(exPanelH - (exPnlCntY / 2));
+                        int expPosX = (int)(exPnlCntX - (exPanelW / 2));
+                        int expPosY = (int)(exPnlCntY - (exPanelH / 2));
 
                         if (expPosX < 0)
                         {
