@@ -529,8 +529,8 @@ namespace BeamProfiler
                         clickedCX = posX;
                         clickedCY = posY;
 
-                        cntCamPixX = ((int)((double)posX / CamPanel.Width * 1280)) - 1;
-                        cntCamPixY = ((int)((double)posY / CamPanel.Height * 1024)) - 1;
+                        cntCamPixX = ((int)((double)posX / CamPanel.Width * HPIXNUM)) - 1;
+                        cntCamPixY = ((int)((double)posY / CamPanel.Height * VPIXNUM)) - 1;
 
                         if (cntCamPixX < 0)
                         {
@@ -554,8 +554,8 @@ namespace BeamProfiler
                         clickedCX = posX;
                         clickedCY = posY;
 
-                        cntCamPixX = ((int)((double)posX / CamPanel.Width * 1280)) - 1;
-                        cntCamPixY = ((int)((double)posY / CamPanel.Height * 1024)) - 1;
+                        cntCamPixX = ((int)((double)posX / CamPanel.Width * HPIXNUM)) - 1;
+                        cntCamPixY = ((int)((double)posY / CamPanel.Height * VPIXNUM)) - 1;
 
                         if (cntCamPixX < 0)
                         {
@@ -585,11 +585,11 @@ namespace BeamProfiler
                 if (e.Button == MouseButtons.Right)
                 {
                     apCenterPos = CamPictureBox2.PointToClient(Cursor.Position);
-                    double _cwidth = (double)CamPictureBox1.Width / 1280;
-                    double _cheight = (double)CamPictureBox1.Height / 1024;
+                    double _cwidth = (double)CamPictureBox1.Width / HPIXNUM;
+                    double _cheight = (double)CamPictureBox1.Height / VPIXNUM;
 
-                    NumericUpDown_ApCenterX.Value = (int)(apCenterPos.X / _cwidth * 7.4) - 4736;
-                    NumericUpDown_ApCenterY.Value = -1 * ((int)(apCenterPos.Y / _cheight * 7.4) - 3788);
+                    NumericUpDown_ApCenterX.Value = (int)(apCenterPos.X / _cwidth * HPIXSIZE) - 4736;
+                    NumericUpDown_ApCenterY.Value = -1 * ((int)(apCenterPos.Y / _cheight * VPIXSIZE) - 3788);
                 }
 
             }
@@ -614,8 +614,8 @@ namespace BeamProfiler
 
                     apR = _movedPos;
 
-                    double _cwidth = (double)CamPictureBox1.Width / 1280;
-                    int _setApR = (int)((double)_movedPos / _cwidth * 7.4);
+                    double _cwidth = (double)CamPictureBox1.Width / HPIXNUM;
+                    int _setApR = (int)((double)_movedPos / _cwidth * HPIXSIZE);
 
                     if (_setApR > NumericUpDown_ApR.Maximum)
                     {
@@ -722,12 +722,12 @@ namespace BeamProfiler
                 Bitmap _bit = new Bitmap(CamPictureBox3.Width, CamPictureBox3.Height);
                 Graphics _graph = Graphics.FromImage(_bit);
 
-                double _cwidth = (double)CamPictureBox1.Width / 1280;
-                double _cheight = (double)CamPictureBox1.Height / 1024;
+                double _cwidth = (double)CamPictureBox1.Width / HPIXNUM;
+                double _cheight = (double)CamPictureBox1.Height / VPIXNUM;
 
-                int _r = (int)((int)NumericUpDown_ApR.Value * _cwidth / 7.4);
-                int _x = (int)(((int)NumericUpDown_ApCenterX.Value + 4736) * _cwidth / 7.4);
-                int _y = (int)((-1 * (int)NumericUpDown_ApCenterY.Value + 3788) * _cheight / 7.4);
+                int _r = (int)((int)NumericUpDown_ApR.Value * _cwidth / HPIXSIZE);
+                int _x = (int)(((int)NumericUpDown_ApCenterX.Value + 4736) * _cwidth / HPIXSIZE);
+                int _y = (int)((-1 * (int)NumericUpDown_ApCenterY.Value + 3788) * _cheight / VPIXSIZE);
 
                 _graph.DrawEllipse(apPen, _x - _r, _y - _r, 2 * _r, 2 * _r);
 
@@ -748,12 +748,12 @@ namespace BeamProfiler
                 Bitmap _bit = new Bitmap(CamPictureBox3.Width, CamPictureBox3.Height);
                 Graphics _graph = Graphics.FromImage(_bit);
 
-                double _cwidth = (double)CamPictureBox1.Width / 1280;
-                double _cheight = (double)CamPictureBox1.Height / 1024;
+                double _cwidth = (double)CamPictureBox1.Width / HPIXNUM;
+                double _cheight = (double)CamPictureBox1.Height / VPIXNUM;
 
-                int _r = (int)((int)NumericUpDown_ApR.Value * _cwidth / 7.4);
-                int _x = (int)(((int)NumericUpDown_ApCenterX.Value + 4736) * _cwidth / 7.4);
-                int _y = (int)((-1 * (int)NumericUpDown_ApCenterY.Value + 3788) * _cheight / 7.4);
+                int _r = (int)((int)NumericUpDown_ApR.Value * _cwidth / HPIXSIZE);
+                int _x = (int)(((int)NumericUpDown_ApCenterX.Value + 4736) * _cwidth / HPIXSIZE);
+                int _y = (int)((-1 * (int)NumericUpDown_ApCenterY.Value + 3788) * _cheight / VPIXSIZE);
 
                 _graph.DrawEllipse(apPen, _x - _r, _y - _r, 2 * _r, 2 * _r);
 
@@ -773,12 +773,12 @@ namespace BeamProfiler
                 Bitmap _bit = new Bitmap(CamPictureBox3.Width, CamPictureBox3.Height);
                 Graphics _graph = Graphics.FromImage(_bit);
 
-                double _cwidth = (double)CamPictureBox1.Width / 1280;
-                double _cheight = (double)CamPictureBox1.Height / 1024;
+                double _cwidth = (double)CamPictureBox1.Width / HPIXNUM;
+                double _cheight = (double)CamPictureBox1.Height / VPIXNUM;
 
-                int _r = (int)((int)NumericUpDown_ApR.Value * _cwidth / 7.4);
-                int _x = (int)(((int)NumericUpDown_ApCenterX.Value + 4736) * _cwidth / 7.4);
-                int _y = (int)((-1 * (int)NumericUpDown_ApCenterY.Value + 3788) * _cheight / 7.4);
+                int _r = (int)((int)NumericUpDown_ApR.Value * _cwidth / HPIXSIZE);
+                int _x = (int)(((int)NumericUpDown_ApCenterX.Value + 4736) * _cwidth / HPIXSIZE);
+                int _y = (int)((-1 * (int)NumericUpDown_ApCenterY.Value + 3788) * _cheight / VPIXSIZE);
 
                 _graph.DrawEllipse(apPen, _x - _r, _y - _r, 2 * _r, 2 * _r);
 
@@ -809,12 +809,12 @@ namespace BeamProfiler
                     Bitmap _bit = new Bitmap(CamPictureBox3.Width, CamPictureBox3.Height);
                     Graphics _graph = Graphics.FromImage(_bit);
 
-                    double _cwidth = (double)CamPictureBox1.Width / 1280;
-                    double _cheight = (double)CamPictureBox1.Height / 1024;
+                    double _cwidth = (double)CamPictureBox1.Width / HPIXNUM;
+                    double _cheight = (double)CamPictureBox1.Height / VPIXNUM;
 
-                    int _r = (int)((int)NumericUpDown_ApR.Value * _cwidth / 7.4);
-                    int _x = (int)(((int)NumericUpDown_ApCenterX.Value + 4736) * _cwidth / 7.4);
-                    int _y = (int)((-1 * (int)NumericUpDown_ApCenterY.Value + 3788) * _cheight / 7.4);
+                    int _r = (int)((int)NumericUpDown_ApR.Value * _cwidth / HPIXSIZE);
+                    int _x = (int)(((int)NumericUpDown_ApCenterX.Value + 4736) * _cwidth / HPIXSIZE);
+                    int _y = (int)((-1 * (int)NumericUpDown_ApCenterY.Value + 3788) * _cheight / VPIXSIZE);
 
                     _graph.DrawEllipse(apPen, _x - _r, _y - _r, 2 * _r, 2 * _r);
 
@@ -862,12 +862,12 @@ namespace BeamProfiler
                     Bitmap _bit = new Bitmap(CamPictureBox3.Width, CamPictureBox3.Height);
                     Graphics _graph = Graphics.FromImage(_bit);
 
-                    double _cwidth = (double)CamPictureBox1.Width / 1280;
-                    double _cheight = (double)CamPictureBox1.Height / 1024;
+                    double _cwidth = (double)CamPictureBox1.Width / HPIXNUM;
+                    double _cheight = (double)CamPictureBox1.Height / VPIXNUM;
 
-                    int _r = (int)((int)NumericUpDown_ApR.Value * _cwidth / 7.4);
-                    int _x = (int)(((int)NumericUpDown_ApCenterX.Value + 4736) * _cwidth / 7.4);
-                    int _y = (int)((-1 * (int)NumericUpDown_ApCenterY.Value + 3788) * _cheight / 7.4);
+                    int _r = (int)((int)NumericUpDown_ApR.Value * _cwidth / HPIXSIZE);
+                    int _x = (int)(((int)NumericUpDown_ApCenterX.Value + 4736) * _cwidth / HPIXSIZE);
+                    int _y = (int)((-1 * (int)NumericUpDown_ApCenterY.Value + 3788) * _cheight / VPIXSIZE);
 
                     _graph.DrawEllipse(apPen, _x - _r, _y - _r, 2 * _r, 2 * _r);
 
@@ -1249,13 +1249,13 @@ namespace BeamProfiler
 
         private void JudegeInAp()
         {
-            double de = 1280.0 / CamPanel.Width;
-            double _cwidth = (double)CamPictureBox1.Width / 1280;
-            double _cheight = (double)CamPictureBox1.Height / 1024;
+            double de = (double)HPIXNUM / CamPanel.Width;
+            double _cwidth = (double)CamPictureBox1.Width / HPIXNUM;
+            double _cheight = (double)CamPictureBox1.Height / VPIXNUM;
 
-            int _x = (int)(((int)NumericUpDown_ApCenterX.Value + 4736) * _cwidth / 7.4);
-            int _y = (int)((-1 * (int)NumericUpDown_ApCenterY.Value + 3788) * _cheight / 7.4);
-            int _r = (int)((int)NumericUpDown_ApR.Value * _cwidth / 7.4);
+            int _x = (int)(((int)NumericUpDown_ApCenterX.Value + 4736) * _cwidth / HPIXSIZE);
+            int _y = (int)((-1 * (int)NumericUpDown_ApCenterY.Value + 3788) * _cheight / VPIXSIZE);
+            int _r = (int)((int)NumericUpDown_ApR.Value * _cwidth / HPIXSIZE);
 
             for (int yi = 0; yi < VPIXNUM; yi++)
             {

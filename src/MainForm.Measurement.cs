@@ -472,8 +472,8 @@ namespace BeamProfiler
             PStabilityForm.Instance._hPixNum = HPIXNUM;
             PStabilityForm.Instance._vPixNum = VPIXNUM;
             PStabilityForm.Instance._cntStabi = cntStabi;
-            PStabilityForm.Instance._hPixSize = 7.4;
-            PStabilityForm.Instance._vPixSize = 7.4;
+            PStabilityForm.Instance._hPixSize = HPIXSIZE;
+            PStabilityForm.Instance._vPixSize = VPIXSIZE;
 
 
             PStabilityForm.Instance.Show();
@@ -514,9 +514,9 @@ namespace BeamProfiler
                 double magni2 = (double)CamPictureBox1.Height / VPIXNUM;  //縦倍率 2012/4/16
 
                 //座標中心をアパーチャ中心に移動 2012/4/16
-                int apR = (int)((double)(int)this.NumericUpDown_ApR.Value * magni / 7.4);
-                int centerX = (int)((((int)NumericUpDown_ApCenterX.Value) + (int)((double)HPIXNUM / 2 * 7.4)) * magni / 7.4);
-                int centerY = (int)(((-1 * (int)NumericUpDown_ApCenterY.Value) + (int)((double)VPIXNUM / 2 * 7.4)) * magni2 / 7.4);
+                int apR = (int)((double)(int)this.NumericUpDown_ApR.Value * magni / HPIXSIZE);
+                int centerX = (int)((((int)NumericUpDown_ApCenterX.Value) + (int)((double)HPIXNUM / 2 * HPIXSIZE)) * magni / HPIXSIZE);
+                int centerY = (int)(((-1 * (int)NumericUpDown_ApCenterY.Value) + (int)((double)VPIXNUM / 2 * VPIXSIZE)) * magni2 / VPIXSIZE);
 
                 //アパーチャの描画
                 g.DrawEllipse(apPen, centerX - apR, centerY - apR, 2 * apR, 2 * apR);
