@@ -373,12 +373,10 @@ namespace BeamProfiler
 		{
 			// キャプチャー開始しているかもしれないので、
 			checkBox_Capture.Checked = false;
-			int VPIXNUM_TMP = VPIXNUM;
-			int HPIXNUM_TMP = HPIXNUM;
 			// transform to bitmap
-			for (int ycnt = 0; ycnt < VPIXNUM_TMP; ++ycnt)
+			for (int ycnt = 0; ycnt < VPIXNUM; ++ycnt)
 			{
-				for (int xcnt = 0; xcnt < HPIXNUM_TMP; ++xcnt)
+				for (int xcnt = 0; xcnt < HPIXNUM; ++xcnt)
 				{
 					if (m_pCapture[xcnt + ycnt * HPIXNUM] >= m_pNoiseData[xcnt + ycnt * HPIXNUM])
 					{

@@ -111,14 +111,14 @@ namespace BeamProfiler
                 if (i <= DEVIATY - 1)
                 {
                     _r = 0;
-                    _g = (int)((((double)RANGE_WHITE) / (double)(DEVIATY - 1)) * i);
+                    _g = (int)((double)RANGE_WHITE / (DEVIATY - 1) * i);
                     _b = RANGE_WHITE;
                 }
                 else if (i <= 2 * DEVIATY - 1)
                 {
                     _r = 0;
                     _g = RANGE_WHITE;
-                    _b = (int)(-1.0 * ((((double)RANGE_WHITE) / (double)DEVIATY)) * (i - (2 * DEVIATY - 1)));
+                    _b = (int)(-1.0 * ((double)RANGE_WHITE / DEVIATY) * (i - (2 * DEVIATY - 1)));
                 }
                 else if (i <= 3 * DEVIATY - 1)
                 {
@@ -129,7 +129,7 @@ namespace BeamProfiler
                 else
                 {
                     _r = RANGE_WHITE;
-                    _g = (int)((((double)RANGE_WHITE) / (double)DEVIATY) * (-i + RANGE_WHITE));
+                    _g = (int)((double)RANGE_WHITE / DEVIATY * (-i + RANGE_WHITE));
                     _b = 0;
                 }
                 m_ColorTable[i] = (Microsoft.VisualBasic.Information.RGB(_r, _g, _b));
@@ -607,7 +607,7 @@ namespace BeamProfiler
 
                     int _movedPosX = apMovedPos.X - apCenterPos.X;
                     int _movedPosY = apMovedPos.Y - apCenterPos.Y;
-                    int _movedPos = (int)System.Math.Sqrt((double)(_movedPosX * _movedPosX + _movedPosY * _movedPosY));
+                    int _movedPos = (int)System.Math.Sqrt(_movedPosX * _movedPosX + _movedPosY * _movedPosY);
 
                     _graph.DrawEllipse(apPen, apCenterPos.X - _movedPos, apCenterPos.Y - _movedPos
                         , 2 * _movedPos, 2 * _movedPos);
@@ -615,7 +615,7 @@ namespace BeamProfiler
                     apR = _movedPos;
 
                     double _cwidth = (double)CamPictureBox1.Width / HPIXNUM;
-                    int _setApR = (int)((double)_movedPos / _cwidth * HPIXSIZE);
+                    int _setApR = (int)(_movedPos / _cwidth * HPIXSIZE);
 
                     if (_setApR > NumericUpDown_ApR.Maximum)
                     {
@@ -634,7 +634,6 @@ namespace BeamProfiler
         {
             CamPictureBox2.Image = new Bitmap(CamPanel.Width, CamPanel.Height);
             Graphics _graph = Graphics.FromImage(CamPictureBox2.Image);
-            Point _warpPoint = CamPictureBox1.PointToClient(Cursor.Position);
 
             Pen _redPen = new Pen(Color.Red, 1);
             Pen _clearPen = new Pen(Color.FromArgb(0, Color.Red), 1);
@@ -679,8 +678,8 @@ namespace BeamProfiler
                 Graphics _graph3 = Graphics.FromImage(pictureBox3.Image);
                 int _exPosX;
                 int _exPosY;
-                _exPosX = (int)(_posX * pictureBox3.Width / CamPictureBox2.Width);
-                _exPosY = (int)(_posY * pictureBox3.Height / CamPictureBox2.Height);
+                _exPosX = _posX * pictureBox3.Width / CamPictureBox2.Width;
+                _exPosY = _posY * pictureBox3.Height / CamPictureBox2.Height;
 
                 if (_exPosX < 0)
                 {

@@ -113,7 +113,7 @@ namespace BeamProfiler
                     textBox_CamGain.Enabled = true;
                     TrackBar_CamGain.Enabled = true;
                     gainData = m_CArtCam.GetGlobalGain();
-                    int setValue = (int)(16.0 - (((double)(gainData + 1)) / 16.0)) + 1;
+                    int setValue = (int)(16.0 - (gainData + 1) / 16.0) + 1;
                     gainData = setValue;
                     TrackBar_CamGain.Value = setValue;
                     textBox_CamGain.Text = setValue.ToString();
@@ -495,8 +495,7 @@ namespace BeamProfiler
             }
             textBox_Average.Text = inputValue.ToString();
 
-            int averageNum = inputValue;
-            temp_pData = new int[averageNum, GetSize()];
+            temp_pData = new int[inputValue, GetSize()];
             sumData = new int[GetSize()];
             aveCount = 1;
         }
@@ -514,9 +513,9 @@ namespace BeamProfiler
                 double magni2 = (double)CamPictureBox1.Height / VPIXNUM;  //縦倍率 2012/4/16
 
                 //座標中心をアパーチャ中心に移動 2012/4/16
-                int apR = (int)((double)(int)this.NumericUpDown_ApR.Value * magni / HPIXSIZE);
-                int centerX = (int)((((int)NumericUpDown_ApCenterX.Value) + (int)((double)HPIXNUM / 2 * HPIXSIZE)) * magni / HPIXSIZE);
-                int centerY = (int)(((-1 * (int)NumericUpDown_ApCenterY.Value) + (int)((double)VPIXNUM / 2 * VPIXSIZE)) * magni2 / VPIXSIZE);
+                int apR = (int)((int)this.NumericUpDown_ApR.Value * magni / HPIXSIZE);
+                int centerX = (int)(((int)NumericUpDown_ApCenterX.Value + (int)(HPIXNUM / 2 * HPIXSIZE)) * magni / HPIXSIZE);
+                int centerY = (int)((-1 * (int)NumericUpDown_ApCenterY.Value + (int)(VPIXNUM / 2 * VPIXSIZE)) * magni2 / VPIXSIZE);
 
                 //アパーチャの描画
                 g.DrawEllipse(apPen, centerX - apR, centerY - apR, 2 * apR, 2 * apR);
@@ -546,7 +545,7 @@ namespace BeamProfiler
         private void Timer_GetGain_Tick(object sender, EventArgs e)
         {
             gainData = m_CArtCam.GetGlobalGain();
-            gainData = (int)(16.0 - (((double)(gainData + 1)) / 16.0)) + 1;
+            gainData = (int)(16.0 - (gainData + 1) / 16.0) + 1;
             TrackBar_CamGain.Value = gainData;
             textBox_CamGain.Text = gainData.ToString();
         }
@@ -567,7 +566,7 @@ namespace BeamProfiler
                 TrackBar_CamGain.Enabled = true;
 
                 gainData = m_CArtCam.GetGlobalGain();
-                int setValue = (int)(16.0 - (((double)(gainData + 1)) / 16.0)) + 1;
+                int setValue = (int)(16.0 - (gainData + 1) / 16.0) + 1;
                 gainData = setValue;
                 TrackBar_CamGain.Value = setValue;
                 textBox_CamGain.Text = setValue.ToString();
