@@ -1059,7 +1059,7 @@ namespace BeamProfiler
 
         private void TrackBar_CamGain_MouseUp(object sender, MouseEventArgs e)
         {
-            int _data = (16 - TrackBar_CamGain.Value) * 16 - 1;
+            int _data = (16 - TrackBar_CamGain.Value) * 16;
             m_CArtCam.SetGlobalGain(_data);
             gainData = TrackBar_CamGain.Value;
             textBox_CamGain.Text = TrackBar_CamGain.Value.ToString();
@@ -1067,7 +1067,7 @@ namespace BeamProfiler
 
         private void TrackBar_CamGain_KeyDown(object sender, KeyEventArgs e)
         {
-            int _data = (16 - TrackBar_CamGain.Value) * 16 - 1;
+            int _data = (16 - TrackBar_CamGain.Value) * 16;
             m_CArtCam.SetGlobalGain(_data);
             gainData = TrackBar_CamGain.Value;
             textBox_CamGain.Text = TrackBar_CamGain.Value.ToString();
@@ -1075,7 +1075,7 @@ namespace BeamProfiler
 
         private void TrackBar_CamGain_KeyUp(object sender, KeyEventArgs e)
         {
-            int _data = (16 - TrackBar_CamGain.Value) * 16 - 1;
+            int _data = (16 - TrackBar_CamGain.Value) * 16;
             m_CArtCam.SetGlobalGain(_data);
             gainData = TrackBar_CamGain.Value;
             textBox_CamGain.Text = TrackBar_CamGain.Value.ToString();
@@ -1108,7 +1108,7 @@ namespace BeamProfiler
                 textBox_CamGain.Text = _index.ToString();
                 gainData = _index;
                 TrackBar_CamGain.Value = gainData;
-                m_CArtCam.SetGlobalGain(((16 - _index) * 16 - 1));
+                m_CArtCam.SetGlobalGain(((16 - _index) * 16));
             }
         }
 
@@ -1137,7 +1137,7 @@ namespace BeamProfiler
             textBox_CamGain.Text = _index.ToString();
             gainData = _index;
             TrackBar_CamGain.Value = gainData;
-            m_CArtCam.SetGlobalGain(((16 - _index) * 16 - 1));
+            m_CArtCam.SetGlobalGain(((16 - _index) * 16));
         }
 
         private void ComboBox_BeamWidth_SelectedIndexChanged(object sender, EventArgs e)

@@ -54,11 +54,11 @@ namespace BeamProfiler.Tests
             {
                 Type(form, "textBox_CamGain", "20", "TextBox_CamGain_KeyPress");
                 Assert.Equal("16", Behind.Text(form, "textBox_CamGain"));
-                Assert.Equal(-1, Behind.Get<int>(Camera(form), "m_Gain"));
+                Assert.Equal(0, Behind.Get<int>(Camera(form), "m_Gain"));
 
                 Type(form, "textBox_CamGain", "0", "TextBox_CamGain_Leave");
                 Assert.Equal("1", Behind.Text(form, "textBox_CamGain"));
-                Assert.Equal(239, Behind.Get<int>(Camera(form), "m_Gain"));
+                Assert.Equal(240, Behind.Get<int>(Camera(form), "m_Gain"));
 
                 Type(form, "textBox_CamGain", "x", "TextBox_CamGain_Leave");
                 Assert.Equal("1", Behind.Text(form, "textBox_CamGain"));
@@ -66,7 +66,7 @@ namespace BeamProfiler.Tests
                 Behind.Get<TrackBar>(form, "TrackBar_CamGain").Value = 8;
                 Behind.Call(form, "TrackBar_CamGain_MouseUp", form, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
                 Assert.Equal("8", Behind.Text(form, "textBox_CamGain"));
-                Assert.Equal(127, Behind.Get<int>(Camera(form), "m_Gain"));
+                Assert.Equal(128, Behind.Get<int>(Camera(form), "m_Gain"));
 
                 Behind.Get<CheckBox>(form, "checkBoxAutoGain").Checked = true;
                 Assert.False(Behind.Get<TextBox>(form, "textBox_CamGain").Enabled);
@@ -76,6 +76,13 @@ namespace BeamProfiler.Tests
                 Behind.Get<CheckBox>(form, "checkBoxAutoGain").Checked = false;
                 Assert.True(Behind.Get<TextBox>(form, "textBox_CamGain").Enabled);
                 Assert.Equal(ArtCamSdk.AI_TYPE.AI_NONE, Behind.Get<ArtCamSdk.AI_TYPE>(Camera(form), "m_AutoIris"));
+
+                // オートゲインを入れて切っても, 入れた段のまま
+                Type(form, "textBox_CamGain", "16", "TextBox_CamGain_KeyPress");
+                Behind.Get<CheckBox>(form, "checkBoxAutoGain").Checked = true;
+                Behind.Get<CheckBox>(form, "checkBoxAutoGain").Checked = false;
+                Assert.Equal(16, Behind.Get<TrackBar>(form, "TrackBar_CamGain").Value);
+                Assert.Equal("16", Behind.Text(form, "textBox_CamGain"));
 
                 // カメラのゲイン (16-g)*16 をゲインの段 g に戻して表示
                 Behind.Set(Camera(form), "m_Gain", 96);
