@@ -447,6 +447,7 @@ namespace BeamProfiler
 				}
 				this.Cursor = Cursors.Default;
 			}
+			image.Dispose();
 		}
 
 		/// <summary>

@@ -92,6 +92,7 @@ namespace BeamProfiler
 
                 penDataColor = new Pen(Color.FromArgb(r, g, b));
                 p_GraphicsDataColorBar.DrawLine(penDataColor, 0, bitmapHeight - i, bitmapWidth, bitmapHeight - i);
+                penDataColor.Dispose();
 
             }
             p_GraphicsDataColorBar.Dispose();
@@ -625,6 +626,10 @@ namespace BeamProfiler
                     NumericUpDown_ApR.Value = _setApR;
 
                     _graph.Dispose();
+                    if (CamPictureBox3.Image != null)
+                    {
+                        CamPictureBox3.Image.Dispose();
+                    }
                     CamPictureBox3.Image = _bit;
                 }
             }
@@ -632,6 +637,10 @@ namespace BeamProfiler
 
         private void DrawCrossLine(int _posX, int _posY, bool _flg_clearColor)
         {
+            if (CamPictureBox2.Image != null)
+            {
+                CamPictureBox2.Image.Dispose();
+            }
             CamPictureBox2.Image = new Bitmap(CamPanel.Width, CamPanel.Height);
             Graphics _graph = Graphics.FromImage(CamPictureBox2.Image);
 
@@ -674,6 +683,10 @@ namespace BeamProfiler
 
             if (menuExpan.Checked == true)
             {
+                if (pictureBox3.Image != null)
+                {
+                    pictureBox3.Image.Dispose();
+                }
                 pictureBox3.Image = new Bitmap(pictureBox3.Width, pictureBox3.Height);
                 Graphics _graph3 = Graphics.FromImage(pictureBox3.Image);
                 int _exPosX;
@@ -712,6 +725,8 @@ namespace BeamProfiler
 
                 _graph3.Dispose();
             }
+            _redPen.Dispose();
+            _clearPen.Dispose();
         }
 
         private void NumericUpDown_ApCenterX_ValueChanged(object sender, EventArgs e)
@@ -733,6 +748,10 @@ namespace BeamProfiler
                 apR = _r;
 
                 _graph.Dispose();
+                if (CamPictureBox3.Image != null)
+                {
+                    CamPictureBox3.Image.Dispose();
+                }
                 CamPictureBox3.Image = _bit;
 
                 JudegeInAp();
@@ -759,6 +778,10 @@ namespace BeamProfiler
                 apR = _r;
 
                 _graph.Dispose();
+                if (CamPictureBox3.Image != null)
+                {
+                    CamPictureBox3.Image.Dispose();
+                }
                 CamPictureBox3.Image = _bit;
 
                 JudegeInAp();
@@ -784,6 +807,10 @@ namespace BeamProfiler
                 apR = _r;
 
                 _graph.Dispose();
+                if (CamPictureBox3.Image != null)
+                {
+                    CamPictureBox3.Image.Dispose();
+                }
                 CamPictureBox3.Image = _bit;
 
                 JudegeInAp();
@@ -971,6 +998,10 @@ namespace BeamProfiler
             _graph.DrawRectangle(Pens.White, _cntX - _w / 2, _cntY - _h / 2, _w, _h);
 
             _graph.Dispose();
+            if (pictureBox2.Image != null)
+            {
+                pictureBox2.Image.Dispose();
+            }
             pictureBox2.Image = _bit;
 
         }

@@ -36,6 +36,7 @@ namespace BeamProfiler.Tests
         {
             using (MainForm form = Behind.Start())
             {
+                Image cross = Behind.Get<PictureBox>(form, "CamPictureBox2").Image;
                 Behind.Capture(form, true);
                 Behind.Frame(form, SpotFrame(500, 400, 40));
 
@@ -52,6 +53,7 @@ namespace BeamProfiler.Tests
                 // クロスラインは重心へ, プロファイルはその行と列, 画像はカラーテーブルで
                 Assert.Equal(500, Behind.Get<int>(form, "cntCamPixX"));
                 Assert.Equal(400, Behind.Get<int>(form, "cntCamPixY"));
+                Assert.Throws<ArgumentException>(() => cross.Width);
                 Assert.Equal(200, Behind.Get<int[]>(form, "powH")[500]);
                 Assert.Equal(200, Behind.Get<int[]>(form, "powV")[400]);
                 Assert.Equal(ColorOf(form, 200).ToArgb(), ((Bitmap)Behind.Get<PictureBox>(form, "CamPictureBox1").Image).GetPixel(250, 200).ToArgb());
@@ -161,6 +163,11 @@ namespace BeamProfiler.Tests
                 Behind.Frame(form, SpotFrame(900, 400, 30));
                 Assert.Equal("-", Behind.Text(form, "textBox_CentroidX"));
 
+                // 右ドラッグで半径を変えると前の円の画像は解放される
+                Image circle = Behind.Get<PictureBox>(form, "CamPictureBox3").Image;
+                Behind.Call(form, "CamPictureBox2_MouseMove", form, new MouseEventArgs(MouseButtons.Right, 0, 0, 0, 0));
+                Assert.Throws<ArgumentException>(() => circle.Width);
+
                 Behind.Get<CheckBox>(form, "CheckBox_Aperture").Checked = false;
                 Assert.Null(Behind.Get<PictureBox>(form, "CamPictureBox3").Image);
             }
@@ -197,6 +204,7 @@ namespace BeamProfiler.Tests
                 Assert.True(Behind.Get<Panel>(form, "panel_ExpView").Visible);
                 Assert.False(Behind.Get<CheckBox>(form, "CheckBox_Aperture").Enabled);
                 Assert.Equal(1, Behind.Get<int>(form, "magnif"));
+                Image rectangle = Behind.Get<PictureBox>(form, "pictureBox2").Image;
                 int[] steps = { 2, 3, 4, 0, 1 };
                 foreach (int step in steps)
                 {
@@ -204,6 +212,7 @@ namespace BeamProfiler.Tests
                     Assert.Equal(step, Behind.Get<int>(form, "magnif"));
                 }
                 Assert.NotNull(Behind.Get<PictureBox>(form, "pictureBox2").Image);
+                Assert.Throws<ArgumentException>(() => rectangle.Width);
 
                 // x2: 中心の半分が CamPictureBox1 いっぱいに
                 Behind.Capture(form, true);
