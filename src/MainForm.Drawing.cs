@@ -719,8 +719,8 @@ namespace BeamProfiler
                 }
                 else
                 {
-                    _graph3.DrawLine(_clearPen, _posX, 0, _posX, pictureBox3.Height);
-                    _graph3.DrawLine(_clearPen, 0, _posY, pictureBox3.Width, _posY);
+                    _graph3.DrawLine(_clearPen, _exPosX, 0, _exPosX, pictureBox3.Height);
+                    _graph3.DrawLine(_clearPen, 0, _exPosY, pictureBox3.Width, _exPosY);
                 }
 
                 _graph3.Dispose();
