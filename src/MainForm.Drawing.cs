@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
@@ -1011,7 +1012,7 @@ namespace BeamProfiler
             int _expo;
             try
             {
-                _expo = int.Parse(TextBox_CamExpos.Text);
+                _expo = int.Parse(TextBox_CamExpos.Text, NumberStyles.Integer | NumberStyles.AllowThousands);
 
                 if (_expo < expoMin)
                 {
@@ -1043,7 +1044,7 @@ namespace BeamProfiler
                 int _expo;
                 try
                 {
-                    _expo = int.Parse(TextBox_CamExpos.Text);
+                    _expo = int.Parse(TextBox_CamExpos.Text, NumberStyles.Integer | NumberStyles.AllowThousands);
 
                     if (_expo < expoMin)
                     {

@@ -40,6 +40,10 @@ namespace BeamProfiler.Tests
                 Type(form, "TextBox_CamExpos", "abc", "TextBox_CamExpos_Leave");
                 Assert.Equal("1", Behind.Text(form, "TextBox_CamExpos"));
 
+                // 桁区切りのまま書き換えた値
+                Type(form, "TextBox_CamExpos", "2,000", "TextBox_CamExpos_Leave");
+                Assert.Equal(2000, Behind.Get<TrackBar>(form, "TrackBar_Expo").Value);
+
                 Behind.Get<TrackBar>(form, "TrackBar_Expo").Value = 500;
                 Behind.Call(form, "TrackBar_Expo_MouseUp", form, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
                 Assert.Equal("500", Behind.Text(form, "TextBox_CamExpos"));
