@@ -433,6 +433,7 @@ namespace BeamProfiler
 						image.Save(save_dialog.FileName, System.Drawing.Imaging.ImageFormat.Bmp);
 						break;
 					case ".JPEG"://JPEG型として保存
+					case ".JPG":
 						image.Save(save_dialog.FileName, System.Drawing.Imaging.ImageFormat.Jpeg);
 						break;
 					case ".GIF"://GIF型として保存
@@ -442,7 +443,11 @@ namespace BeamProfiler
 						image.Save(save_dialog.FileName, System.Drawing.Imaging.ImageFormat.Png);
 						break;
 					case ".TIFF"://TIFF型として保存
+					case ".TIF":
 						image.Save(save_dialog.FileName, System.Drawing.Imaging.ImageFormat.Tiff);
+						break;
+					default:
+						MessageBox.Show("保存に失敗しました.", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						break;
 				}
 				this.Cursor = Cursors.Default;

@@ -80,8 +80,8 @@ namespace BeamProfiler.Tests
                 int c = Behind.Get<int[]>(form, "m_ColorTable")[200];
                 Color expected = Color.FromArgb(c % 256, (c >> 8) % 256, (c >> 16) % 256);
 
-                ImageFormat[] formats = { ImageFormat.Bmp, ImageFormat.Jpeg, ImageFormat.Gif, ImageFormat.Png, ImageFormat.Tiff };
-                string[] names = { "a.bmp", "a.jpeg", "a.gif", "a.png", "a.tiff" };
+                ImageFormat[] formats = { ImageFormat.Bmp, ImageFormat.Jpeg, ImageFormat.Gif, ImageFormat.Png, ImageFormat.Tiff, ImageFormat.Jpeg, ImageFormat.Tiff };
+                string[] names = { "a.bmp", "a.jpeg", "a.gif", "a.png", "a.tiff", "a.jpg", "a.tif" };
                 for (int i = 0; i < formats.Length; i++)
                 {
                     string path = TempPath(names[i]);
@@ -96,6 +96,14 @@ namespace BeamProfiler.Tests
                         }
                     }
                 }
+
+                // 知らない拡張子: 保存できないことを知らせる
+                string message = null;
+                using (Behind.Answer(f => { if (f.GetType().Name != "MessageBoxForm") return false; message = Behind.Get<string>(f, "msgbox_text"); f.Close(); return true; }))
+                {
+                    ThroughDialog(form, "MenuSaveImage_Click", TempPath("a.txt"));
+                }
+                Assert.Equal("保存に失敗しました.", message);
             }
         }
 
