@@ -476,32 +476,34 @@ namespace BeamProfiler
 				if(SFDlg1.ShowDialog() == DialogResult.OK){
 					this.Cursor = Cursors.WaitCursor;
 					// CSVファイルの書き込み
-					System.IO.StreamWriter Filestream = new System.IO.StreamWriter(SFDlg1.FileName, false, System.Text.Encoding.GetEncoding("Shift-JIS"));
-
-					Filestream.Write("トータルP/E 下点クリップ,"+TextBox_PE_Rate.Text+"\r\n");
-					Filestream.Write("ピーク % 下点クリップ,"+TextBox_Peak_Rate.Text+"\r\n");
-					Filestream.Write("EPSA 下点クリップ,"+TextBox_EPSA_Rate.Text+"\r\n");
-					Filestream.Write("\r\n");
-					Filestream.Write(",X,Y\r\n");
-					Filestream.Write("重心,"+textBox_CentroidX.Text+","+textBox_CentroidY.Text+"\r\n");
-					Filestream.Write("D4σ,"+textBox_D4SigmX.Text+","+textBox_D4SigmY.Text+"\r\n");
-					Filestream.Write("トータルP/E,"+textBox_totalPE_X.Text+","+textBox_totalPE_Y.Text+"\r\n");
-					Filestream.Write("ピーク %,"+textBox_PeakX.Text+","+textBox_PeakY.Text+"\r\n");
-					Filestream.Write("Depsa,"+textBox_EPSA.Text+"\r\n");
-					Filestream.Write("\r\n");
-					//データの出力
-					for(int i=0; i<m_pData.Length; i++){
-						Filestream.Write(m_pData[i]);
-						if((i + 1) % HPIXNUM == 0){
-							Filestream.Write("\r\n");
-						}else{ Filestream.Write(","); }
+					using (System.IO.StreamWriter Filestream = new System.IO.StreamWriter(SFDlg1.FileName, false, System.Text.Encoding.GetEncoding("Shift-JIS")))
+					{
+						Filestream.Write("トータルP/E 下点クリップ,"+TextBox_PE_Rate.Text+"\r\n");
+						Filestream.Write("ピーク % 下点クリップ,"+TextBox_Peak_Rate.Text+"\r\n");
+						Filestream.Write("EPSA 下点クリップ,"+TextBox_EPSA_Rate.Text+"\r\n");
+						Filestream.Write("\r\n");
+						Filestream.Write(",X,Y\r\n");
+						Filestream.Write("重心,"+textBox_CentroidX.Text+","+textBox_CentroidY.Text+"\r\n");
+						Filestream.Write("D4σ,"+textBox_D4SigmX.Text+","+textBox_D4SigmY.Text+"\r\n");
+						Filestream.Write("トータルP/E,"+textBox_totalPE_X.Text+","+textBox_totalPE_Y.Text+"\r\n");
+						Filestream.Write("ピーク %,"+textBox_PeakX.Text+","+textBox_PeakY.Text+"\r\n");
+						Filestream.Write("Depsa,"+textBox_EPSA.Text+"\r\n");
+						Filestream.Write("\r\n");
+						//データの出力
+						for(int i=0; i<m_pData.Length; i++){
+							Filestream.Write(m_pData[i]);
+							if((i + 1) % HPIXNUM == 0){
+								Filestream.Write("\r\n");
+							}else{ Filestream.Write(","); }
+						}
+						Filestream.Close();
 					}
-					Filestream.Close();
 					this.Cursor = Cursors.Default;
 				}
 			}
 			catch
 			{
+				this.Cursor = Cursors.Default;
 				MessageBox.Show("保存に失敗しました.",
 					"エラー",
 					MessageBoxButtons.OK,

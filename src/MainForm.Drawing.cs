@@ -1414,8 +1414,15 @@ namespace BeamProfiler
 
                 StreamWriter _sw = new StreamWriter(_saveFileDialog.FileName, false, new System.Text.UTF8Encoding(false));
 
-                _serializer.Serialize(_sw, _measParams);
-                _sw.Close();
+                try
+                {
+                    _serializer.Serialize(_sw, _measParams);
+                }
+                finally
+                {
+                    this.Cursor = Cursors.Default;
+                    _sw.Close();
+                }
             }
 
             this.Cursor = Cursors.Default;

@@ -78,12 +78,19 @@ namespace BeamProfiler
                 readerSettings.XmlResolver = null;
                 //XMLファイルから読み込み、逆シリアル化する
                 MeasParameters param;
-                using (XmlReader xr = XmlReader.Create(sr, readerSettings))
+                try
                 {
-                    param = (MeasParameters)xs.Deserialize(xr);
+                    using (XmlReader xr = XmlReader.Create(sr, readerSettings))
+                    {
+                        param = (MeasParameters)xs.Deserialize(xr);
+                    }
                 }
-                //ファイルを閉じる
-                sr.Close();
+                finally
+                {
+                    Cursor = Cursors.Default;
+                    //ファイルを閉じる
+                    sr.Close();
+                }
 
                 //カメラ
                 expoData = param.CamExpos;						//露光時間[1-65535;1μs]

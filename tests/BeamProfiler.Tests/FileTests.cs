@@ -62,6 +62,12 @@ namespace BeamProfiler.Tests
                     Assert.Equal(0.7, Behind.Get<double>(form, "epsa_Rate"), 6);
                     Assert.Equal("4,000", Behind.Text(form, "TextBox_CamExpos"));
                     Assert.Equal(4000, Behind.Get<int>(Behind.Get<object>(form, "m_CArtCam"), "m_Exposure"));
+
+                    // 設定ファイルでないもの: ファイルを閉じ, 待ちカーソルを戻す
+                    File.WriteAllText(path, "not a settings file");
+                    Assert.Throws<InvalidOperationException>(() => ThroughDialog(form, "menuOpenSet_Click", path));
+                    Assert.Equal(Cursors.Default, form.Cursor);
+                    new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close();
                 }
             }
             finally
@@ -129,6 +135,17 @@ namespace BeamProfiler.Tests
                 Assert.Equal(1280, row.Length);
                 Assert.Equal("200", row[500]);
                 Assert.Equal("0", row[0]);
+
+                // 他のプログラムが開いているファイル: 失敗を知らせ, 待ちカーソルを戻す
+                string message = null;
+                using (new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.None))
+                using (Behind.Answer(f => { if (f.GetType().Name != "MessageBoxForm") return false; f.DialogResult = DialogResult.Yes; return true; }))
+                using (Behind.Answer(f => { if (f.GetType().Name != "MessageBoxForm" || !Behind.Get<string>(f, "msgbox_text").StartsWith("保存")) return false; message = Behind.Get<string>(f, "msgbox_text"); f.Close(); return true; }))
+                {
+                    ThroughDialog(form, "MenuSaveCSV_Click", path);
+                }
+                Assert.Equal("保存に失敗しました.", message);
+                Assert.Equal(Cursors.Default, form.Cursor);
             }
         }
     }
