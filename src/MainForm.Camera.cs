@@ -319,14 +319,14 @@ namespace BeamProfiler
 			MeasSettings.Default.Aper_Y = NumericUpDown_ApCenterY.Value;
 			MeasSettings.Default.Aper_R = NumericUpDown_ApR.Value;
 			MeasSettings.Default.Flg_fAverage = checkBox_Average.Checked;
-			MeasSettings.Default.FAverageNum = int.Parse(textBox_Average.Text);
-			MeasSettings.Default.Magni = double.Parse(textBoxMag.Text);
+			MeasSettings.Default.FAverageNum = int.TryParse(textBox_Average.Text, out int _ave) ? _ave : MeasSettings.Default.FAverageNum;
+			MeasSettings.Default.Magni = double.TryParse(textBoxMag.Text, out double _mag) ? _mag : MeasSettings.Default.Magni;
 			MeasSettings.Default.CamExpos = expoData;
 			MeasSettings.Default.CamGain = gainData;
 			MeasSettings.Default.Flg_AutoGain = checkBoxAutoGain.Checked;
 			MeasSettings.Default.AngleBeamWidth=ComboBox_BeamWidth.SelectedIndex;
 			MeasSettings.Default.AngleUnit=ComboBox_AngleUnit.SelectedIndex;
-			MeasSettings.Default.AngleDist=double.Parse(textBox_dist.Text);
+			MeasSettings.Default.AngleDist=double.TryParse(textBox_dist.Text, out double _dist) ? _dist : MeasSettings.Default.AngleDist;
 			if(RadioButton_Angle1.Checked){ MeasSettings.Default.AngleMeasType = 0; }
 			if(RadioButton_Angle2.Checked){ MeasSettings.Default.AngleMeasType = 1; }
 			if(RadioButton_Angle3.Checked){ MeasSettings.Default.AngleMeasType = 2; }

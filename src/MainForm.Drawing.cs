@@ -269,7 +269,7 @@ namespace BeamProfiler
                 }
 
                 //幅 [mm]
-                double _mag = double.Parse(textBoxMag.Text);
+                double _mag = double.TryParse(textBoxMag.Text, out double _inMag) ? _inMag : MeasSettings.Default.Magni;
                 centd_x = _cx * HPIXSIZE - HPIXNUM * HPIXSIZE / 2;
                 centd_y = VPIXNUM * VPIXSIZE / 2 - _cy * VPIXSIZE;
                 d4S_x = 4 * System.Math.Sqrt(_sx) * HPIXSIZE / _mag / 1000;
@@ -1375,8 +1375,8 @@ namespace BeamProfiler
                 _measParams.Aper_Y = NumericUpDown_ApCenterY.Value;
                 _measParams.Aper_R = NumericUpDown_ApR.Value;
                 _measParams.Flg_fAverage = checkBox_Average.Checked;
-                _measParams.FAverageNum = int.Parse(textBox_Average.Text);
-                _measParams.Magni = double.Parse(textBoxMag.Text);
+                _measParams.FAverageNum = int.TryParse(textBox_Average.Text, out int _ave) ? _ave : MeasSettings.Default.FAverageNum;
+                _measParams.Magni = double.TryParse(textBoxMag.Text, out double _mag) ? _mag : MeasSettings.Default.Magni;
 
                 _measParams.CamExpos = expoData;
                 _measParams.CamGain = gainData;
@@ -1384,7 +1384,7 @@ namespace BeamProfiler
 
                 _measParams.AngleBeamWidth = ComboBox_BeamWidth.SelectedIndex;
                 _measParams.AngleUnit = ComboBox_AngleUnit.SelectedIndex;
-                _measParams.AngleDist = double.Parse(textBox_dist.Text);
+                _measParams.AngleDist = double.TryParse(textBox_dist.Text, out double _dist) ? _dist : MeasSettings.Default.AngleDist;
 
                 if (RadioButton_Angle1.Checked == true)
                 {

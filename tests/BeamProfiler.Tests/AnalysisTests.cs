@@ -63,6 +63,9 @@ namespace BeamProfiler.Tests
                 Behind.Get<TextBox>(form, "textBoxMag").Text = "2";
                 Behind.Frame(form, SpotFrame(500, 400, 40));
                 Near(40 * Pitch, Behind.Number(form, "textBox_D4SigmX"), 3);
+                Behind.Get<TextBox>(form, "textBoxMag").Text = "";
+                Behind.Frame(form, SpotFrame(500, 400, 40));
+                Near(80 * Pitch, Behind.Number(form, "textBox_D4SigmX"), 6);
 
                 // 信号なし
                 Behind.Frame(form, new byte[Behind.W * Behind.H]);

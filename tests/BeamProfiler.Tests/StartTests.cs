@@ -89,6 +89,19 @@ namespace BeamProfiler.Tests
                     Assert.Equal("20", Behind.Text(form, "TextBox_Peak_Rate"));
                     Assert.Equal("3,000", Behind.Text(form, "TextBox_CamExpos"));
                     Assert.Equal("10", Behind.Text(form, "textBox_CamGain"));
+
+                    // 数値でない入力は保存された設定値で
+                    Behind.Get<TextBox>(form, "textBoxMag").Text = "";
+                    Behind.Get<TextBox>(form, "textBox_Average").Text = "";
+                    Behind.Get<TextBox>(form, "textBox_dist").Text = "abc";
+                    Behind.Call(form, "SaveAndRelease");
+                }
+                Behind.Settings.Reload();
+                using (MainForm form = Behind.Start())
+                {
+                    Assert.Equal("2.5", Behind.Text(form, "textBoxMag"));
+                    Assert.Equal("5", Behind.Text(form, "textBox_Average"));
+                    Assert.Equal("100", Behind.Text(form, "textBox_dist"));
                 }
             }
             finally
